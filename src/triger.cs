@@ -1,6 +1,5 @@
 using UnityEngine;
 using Random = UnityEngine.Random;
-using UnityEngine.UI;
 
 /// <summary>
 /// This is the forward zone of a traffic car. On entering a junction marker of the car's current
