@@ -1,0 +1,60 @@
+// The scenes: one setup a scene name, building the objects that scene holds with the inspector
+// values the scripts read, and nothing else.
+using System;
+using UnityEngine;
+
+public static class Scenes
+{
+    public static void Register()
+    {
+        foreach (string name in new[] { "secondScene", "unitycar222", "third" }) Engine.scenes[name] = Parking;
+    }
+
+    static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
+    {
+        GameObject o = new GameObject(name);
+        o.transform.parent = parent;
+        o.transform.position = new Vector3(x, y, z);
+        return o;
+    }
+
+    static Texture Tex(string name) { return new Texture { name = name }; }
+
+    // The player's car: its collider and the camera mounts that SetCamera looks for.
+    static GameObject Car(string name, float x, float y, float z)
+    {
+        GameObject car = Obj(name, x, y, z);
+        car.AddComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4.5f);
+        Obj("Fixed_Camera_1", x, y + 2, z - 6, car.transform);
+        Obj("Fixed_Camera_2", x, y + 1, z + 3, car.transform);
+        Obj("Fixed_Camera_Driver_View", x, y + 1, z, car.transform);
+        return car;
+    }
+
+    static CarCameras Camera(Transform target)
+    {
+        GameObject camera = Obj("Main Camera");
+        CarCameras cameras = camera.AddComponent<CarCameras>();
+        cameras.mtarget = target;
+        cameras.myTransform = camera.transform;
+        cameras.distanceMin = 2;
+        cameras.distanceMax = 20;
+        return cameras;
+    }
+
+    static void Parking()
+    {
+        GameObject car = Car("car", 10, 0.5f, 20);
+        CarCamerasController c = Camera(car.transform).gameObject.AddComponent<CarCamerasController>();
+        c.light2 = Obj("light2");
+        c.firtly = Obj("firtly");
+        c.text = Obj("text");
+        c.MENU = Obj("MENU", 0, 0, 0, c.firtly.transform).AddComponent<GUITexture>();
+        c.MENU.pixelInset = new Rect(0, 640, 90, 90);
+        c.scr_1 = Tex("scr_1"); c.scr_2 = Tex("scr_2"); c.scr_3 = Tex("scr_3");
+        c.scr_4 = Tex("scr_4"); c.scr_5 = Tex("scr_5"); c.scr_6 = Tex("scr_6");
+        c.scr_7 = Tex("scr_7"); c.scr_8 = Tex("scr_8"); c.scr_Free_mode = Tex("scr_Free_mode");
+        for (int i = 1; i <= 6; i++) Obj("Spotlight" + i, 4 * i, 5, 30).AddComponent<Light>().enabled = false;
+        Obj("ads").AddComponent<appodeal_show>();
+    }
+}
