@@ -8,6 +8,7 @@ public static class Scenes
     public static void Register()
     {
         foreach (string name in new[] { "secondScene", "unitycar222", "third" }) Engine.scenes[name] = Parking;
+        Engine.scenes["5"] = Engine.scenes["6"] = Sport;
     }
 
     static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
@@ -40,6 +41,54 @@ public static class Scenes
         cameras.distanceMin = 2;
         cameras.distanceMax = 20;
         return cameras;
+    }
+
+    static GameObject Zone(string name, float x, float y, float z)
+    {
+        GameObject zone = Obj(name, x, y, z);
+        zone.AddComponent<BoxCollider>().isTrigger = true;
+        return zone;
+    }
+
+    // The Sport Car levels; "6" (Turn & Park) also wants the car facing its target.
+    static void Sport()
+    {
+        GameObject car = Car("car", 225.33f, 1.3f, -45.58f);
+        car.AddComponent<Rigidbody>();
+        car.AddComponent<Drivetrain>();
+        car.AddComponent<MobileCarController>();
+        car.AddComponent<colide_sensor_sport_car>();
+        Obj("DashBoard", 0, 0, 0, car.transform).AddComponent<DashBoard>();
+        CarCameras cameras = Camera(car.transform);
+        cameras.gameObject.AddComponent<CarCamerasController>();
+        sportCar s = cameras.gameObject.AddComponent<sportCar>();
+        s.mc = car.transform;
+        s.target = Obj("target", 225.33f, 1.3f, -30).transform;
+        s.target1 = Obj("target1", 244.9f, 1, 200).transform;
+        s.target2 = Obj("target2", 241.2f, 1, 200).transform;
+        s.target3 = Obj("target3", 237.1f, 1, 200).transform;
+        s.target4 = Obj("target4", 217.2f, 1, -300).transform;
+        s.firtly = Obj("firtly");
+        s.GUIS = Obj("GUIS");
+        s.light = Obj("light");
+        s.text = Obj("text");
+        s.scr_1 = Tex("scr_1"); s.scr_2 = Tex("scr_2"); s.scr_3 = Tex("scr_3");
+        s.scr_4 = Tex("scr_4"); s.scr_5 = Tex("scr_5"); s.scr_6 = Tex("scr_6");
+        s.scr_7 = Tex("scr_7"); s.scr_8 = Tex("scr_8"); s.scr_Free_mode = Tex("scr_Free_mode");
+        s.init_car_place = new Vector3(230, 1.3f, -40);
+        s.init_car_rotation = new Vector3(0, 90, 0);
+        s.m0 = "Park between the cars";
+        s.m1 = "Wrong way: turn around";
+        s.m2 = "Move closer to the kerb";
+        s.m3 = "Move away from the kerb";
+        s.m4 = "Move forward";
+        s.m5 = "Move back";
+        s.m6 = "Park straight";
+        s.check_reverse = Engine.scene == "6";
+        for (int i = 1; i <= 4; i++) Zone("Cube" + i, 224 + i, 1, -50);
+        Zone("restrict", 210, 1, -45);
+        Obj("wall", 220, 1, -60).AddComponent<BoxCollider>();
+        Obj("ads").AddComponent<appodeal_show>();
     }
 
     static void Parking()
