@@ -9,6 +9,7 @@ public static class Scenes
     {
         foreach (string name in new[] { "secondScene", "unitycar222", "third" }) Engine.scenes[name] = Parking;
         Engine.scenes["5"] = Engine.scenes["6"] = Sport;
+        Engine.scenes["truck_in_city"] = Truck;
     }
 
     static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
@@ -88,6 +89,33 @@ public static class Scenes
         for (int i = 1; i <= 4; i++) Zone("Cube" + i, 224 + i, 1, -50);
         Zone("restrict", 210, 1, -45);
         Obj("wall", 220, 1, -60).AddComponent<BoxCollider>();
+        Obj("ads").AddComponent<appodeal_show>();
+    }
+
+    static void Truck()
+    {
+        GameObject scania = Car("scania", 202.4f, 0.28f, 20.91f);
+        scania.AddComponent<Rigidbody>();
+        scania.AddComponent<Drivetrain>();
+        scania.AddComponent<MobileCarController>();
+        Obj("DashBoard", 0, 0, 0, scania.transform).AddComponent<DashBoard>();
+        CarCameras cameras = Camera(scania.transform);
+        cameras.gameObject.AddComponent<CarCamerasController>();
+        truck_in_city_controller t = cameras.gameObject.AddComponent<truck_in_city_controller>();
+        t.scania = scania;
+        t.trailer = Obj("trailer", 207.5f, 0.61f, 20.9f);
+        t.trailer.AddComponent<Rigidbody>();
+        t.cam1 = Obj("cam1", 150, 10, 60).transform;
+        t.GUIS = Obj("GUIS");
+        t.light = Obj("light");
+        t.text = Obj("text");
+        t.target_1 = Obj("target_1", 141.44f, 1.5f, 100).transform;
+        t.target_2 = Obj("target_2", 141.44f, 1.5f, 50).transform;
+        t.target_3 = Obj("target_3", 141.44f, 1.5f, 0).transform;
+        t.target_4 = Obj("target_4", 141.44f, 1.5f, -50).transform;
+        t.scr_1 = Tex("scr_1"); t.scr_2 = Tex("scr_2"); t.scr_3 = Tex("scr_3");
+        t.scr_4 = Tex("scr_4"); t.scr_5 = Tex("scr_5"); t.scr_6 = Tex("scr_6");
+        t.scr_7 = Tex("scr_7"); t.scr_8 = Tex("scr_8"); t.scr_Free_mode = Tex("scr_Free_mode");
         Obj("ads").AddComponent<appodeal_show>();
     }
 
