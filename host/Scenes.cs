@@ -1,6 +1,6 @@
 // The scenes: one setup a scene name, building the objects that scene holds with the inspector
 // values the scripts read, and nothing else.
-using System;
+using System.Reflection;
 using UnityEngine;
 
 public static class Scenes
@@ -20,7 +20,12 @@ public static class Scenes
         return o;
     }
 
-    static Texture Tex(string name) { return new Texture { name = name }; }
+    // The level pictures of the picker: each scr_* texture, named after its field.
+    static void Screens(MonoBehaviour script)
+    {
+        foreach (FieldInfo f in script.GetType().GetFields())
+            if (f.Name.StartsWith("scr_")) f.SetValue(script, new Texture { name = f.Name });
+    }
 
     // The player's car: its collider and the camera mounts that SetCamera looks for.
     static GameObject Car(string name, float x, float y, float z)
@@ -73,9 +78,7 @@ public static class Scenes
         s.GUIS = Obj("GUIS");
         s.light = Obj("light");
         s.text = Obj("text");
-        s.scr_1 = Tex("scr_1"); s.scr_2 = Tex("scr_2"); s.scr_3 = Tex("scr_3");
-        s.scr_4 = Tex("scr_4"); s.scr_5 = Tex("scr_5"); s.scr_6 = Tex("scr_6");
-        s.scr_7 = Tex("scr_7"); s.scr_8 = Tex("scr_8"); s.scr_Free_mode = Tex("scr_Free_mode");
+        Screens(s);
         s.init_car_place = new Vector3(230, 1.3f, -40);
         s.init_car_rotation = new Vector3(0, 90, 0);
         s.m0 = "Park between the cars";
@@ -113,9 +116,7 @@ public static class Scenes
         t.target_2 = Obj("target_2", 141.44f, 1.5f, 50).transform;
         t.target_3 = Obj("target_3", 141.44f, 1.5f, 0).transform;
         t.target_4 = Obj("target_4", 141.44f, 1.5f, -50).transform;
-        t.scr_1 = Tex("scr_1"); t.scr_2 = Tex("scr_2"); t.scr_3 = Tex("scr_3");
-        t.scr_4 = Tex("scr_4"); t.scr_5 = Tex("scr_5"); t.scr_6 = Tex("scr_6");
-        t.scr_7 = Tex("scr_7"); t.scr_8 = Tex("scr_8"); t.scr_Free_mode = Tex("scr_Free_mode");
+        Screens(t);
         Obj("ads").AddComponent<appodeal_show>();
     }
 
@@ -128,9 +129,7 @@ public static class Scenes
         c.text = Obj("text");
         c.MENU = Obj("MENU", 0, 0, 0, c.firtly.transform).AddComponent<GUITexture>();
         c.MENU.pixelInset = new Rect(0, 640, 90, 90);
-        c.scr_1 = Tex("scr_1"); c.scr_2 = Tex("scr_2"); c.scr_3 = Tex("scr_3");
-        c.scr_4 = Tex("scr_4"); c.scr_5 = Tex("scr_5"); c.scr_6 = Tex("scr_6");
-        c.scr_7 = Tex("scr_7"); c.scr_8 = Tex("scr_8"); c.scr_Free_mode = Tex("scr_Free_mode");
+        Screens(c);
         for (int i = 1; i <= 6; i++) Obj("Spotlight" + i, 4 * i, 5, 30).AddComponent<Light>().enabled = false;
         Obj("ads").AddComponent<appodeal_show>();
     }
