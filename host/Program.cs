@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public class Host
@@ -34,7 +35,8 @@ public class Host
 
     public string Do(string line)
     {
-        string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        // Words; a name with spaces is given in double quotes.
+        string[] w = Regex.Matches(line, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();
         if (w.Length == 0) return "";
         string rest = line.Trim().Substring(w[0].Length).Trim();
         string error = Run(w, rest);

@@ -1,5 +1,6 @@
 // The scenes: one setup a scene name, building the objects that scene holds with the inspector
 // values the scripts read, and nothing else.
+using System;
 using System.Reflection;
 using UnityEngine;
 
@@ -10,6 +11,7 @@ public static class Scenes
         foreach (string name in new[] { "secondScene", "unitycar222", "third" }) Engine.scenes[name] = Parking;
         Engine.scenes["5"] = Engine.scenes["6"] = Sport;
         Engine.scenes["truck_in_city"] = Truck;
+        Engine.scenes["free_mode"] = FreeMode;
     }
 
     static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
@@ -117,6 +119,74 @@ public static class Scenes
         t.target_3 = Obj("target_3", 141.44f, 1.5f, 0).transform;
         t.target_4 = Obj("target_4", 141.44f, 1.5f, -50).transform;
         Screens(t);
+        Obj("ads").AddComponent<appodeal_show>();
+    }
+
+    static GameObject Vehicle(string name, float x, float z)
+    {
+        GameObject car = Car(name, x, 1.3f, z);
+        foreach (Type t in new[] { typeof(Rigidbody), typeof(CarDynamics), typeof(Drivetrain), typeof(SoundController), typeof(Axles), typeof(CarDamage), typeof(AudioListener) })
+            car.AddComponent(t);
+        MobileCarController mobile = car.AddComponent<MobileCarController>();
+        mobile.ABS = mobile.ESP = mobile.TCS = true;
+        if (name != "tuktuk") car.AddComponent<BrakeLights>();
+        if (name == "mini" || name == "mclaren") car.AddComponent<colide_sensor_sport_car>();
+        Obj("DashBoard", 0, 0, 0, car.transform).AddComponent<DashBoard>();
+        GameObject wheels = Obj("Wheels", x, 1.3f, z, car.transform);
+        foreach (string wheel in new[] { "WheelFL", "WheelFR", "WheelRR", "WheelRL" }) Obj(wheel, x, 1, z, wheels.transform).AddComponent<Wheel>();
+        return car;
+    }
+
+    static void Hints(MonoBehaviour script, string m0)
+    {
+        string[] texts = { m0, "Wrong way: turn around", "Move closer to the kerb", "Move away from the kerb", "Move forward", "Move back", "Park straight" };
+        for (int i = 0; i < texts.Length; i++) script.GetType().GetField("m" + i).SetValue(script, texts[i]);
+    }
+
+    // One scene for three levels: free driving (free_or_not 0), Drive&Park (1) and Follow the
+    // orange car (2); seven and eight switch themselves off outside their level.
+    static void FreeMode()
+    {
+        GameObject mini = Vehicle("mini", 137.49f, 77.74f), nissan = Vehicle("nissan", 150, 77), scania = Vehicle("scania", 160, 77);
+        GameObject mclaren = Vehicle("mclaren", 237, 71.74f), tuktuk = Vehicle("tuktuk", 170, 77);
+        CarCameras cameras = Camera(mini.transform);
+        GameObject camera = cameras.gameObject;
+        camera.AddComponent<CarCamerasController>();
+        free_mode_controller f = camera.AddComponent<free_mode_controller>();
+        seven s = camera.AddComponent<seven>();
+        eight e = camera.AddComponent<eight>();
+        traffic_car t = camera.AddComponent<traffic_car>();
+        f.mini = mini; f.nissan = nissan; f.scania = scania; f.mclaren = mclaren; f.tuktuk = tuktuk;
+        f.up_down = Obj("up_down");
+        f.firtly = s.firtly = e.firtly = t.firtly = Obj("firtly");
+        s.for_remove = e.for_remove = Obj("for_remove");
+        s.car_for_remove = e.car_for_remove = Obj("car_for_remove");
+        e.Up_down = Obj("Up_down");
+        s.GUIS = e.GUIS = Obj("GUIS");
+        s.light = e.light = Obj("light");
+        s.text = Obj("text");
+        s.target = Obj("target", 137.49f, 1.3f, 60).transform;
+        s.cam1 = e.cam1 = Obj("cam1", 140, 10, 60).transform;
+        e.target1 = t.target1 = Obj("target1", 240, 1.5f, 200).transform;
+        e.skidmarks = t.skidmarks = Obj("skidmarks").AddComponent<Skidmarks>();
+        s.mc = mini.transform;
+        e.mc = mclaren.transform;
+        t.mc = mini.transform;
+        s.init_car_place = new Vector3(140, 1.3f, 70);
+        s.init_car_rotation = new Vector3(0, 90, 0);
+        e.init_car_place = new Vector3(237, 1.34f, 62.8f);
+        e.init_car_rotation = new Vector3(0, 180, 0);
+        Hints(s, "Park between the cars");
+        Hints(e, "Follow the orange car");
+        Screens(f); Screens(s); Screens(e);
+        for (int i = 1; i <= 4; i++) Zone("Cube" + i, 136 + i, 1, 60);
+        string[][] markers = { new[] { "3", "brake" }, new[] { "d2_to_d3", "d2_d5" }, new[] { "d3_d2", "d3_d4", "d3_to_d2" }, new[] { "d4_d3" }, new[] { "d5_d3", "d5_to_d1" } };
+        for (int d = 1; d <= 5; d++)
+        {
+            GameObject street = Obj("d" + d, 100 * d, 0, 0);
+            foreach (string marker in markers[d - 1]) Zone(marker, 100 * d, 1, 0).transform.parent = street.transform;
+            foreach (BoxCollider marker in street.GetComponentsInChildren<BoxCollider>()) marker.tag = "target_tag";
+        }
         Obj("ads").AddComponent<appodeal_show>();
     }
 

@@ -37,14 +37,16 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.deltaTime = step * Time.timeScale;
-            List<Behaviour> live = Live();
-            foreach (Behaviour b in live.Where(b => !b.started).ToList())
-            {
-                if (!Running(b)) continue;
-                b.started = true;
-                Call(b, "Start", null);
-            }
-            foreach (Behaviour b in live.Where(b => b.started)) if (Running(b)) Call(b, "Update", null);
+            // Components that a Start adds are started in the same frame.
+            List<Behaviour> fresh;
+            while ((fresh = Live().Where(b => !b.started && Running(b)).ToList()).Count > 0)
+                foreach (Behaviour b in fresh)
+                {
+                    if (!Running(b)) continue;
+                    b.started = true;
+                    Call(b, "Start", null);
+                }
+            foreach (Behaviour b in Live().Where(b => b.started)) if (Running(b)) Call(b, "Update", null);
             GUI.drawn.Clear();
             foreach (Behaviour b in Live()) if (Running(b)) { GUI.Begin(); Call(b, "OnGUI", null); }
             GUI.tap = null;

@@ -78,7 +78,7 @@ namespace UnityEngine
         {
             return (T)AddComponent(typeof(T));
         }
-        internal Component AddComponent(Type type)
+        public Component AddComponent(Type type)
         {
             Component c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;
