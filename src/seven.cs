@@ -1089,6 +1089,11 @@ public class seven : MonoBehaviour
                     menu2_3 = true;
                     Time.timeScale = 1f;
                     ApplicationModel.free_or_not = 2;
+                    if (update_result)
+                    {
+                        PlayerPrefs.SetInt("timeLeft7", result_final);
+                        update_result = false;
+                    }
                     Application.LoadLevel("free_mode");
 
                 }

@@ -13,6 +13,8 @@ public class Play
         ApplicationModel.menu_3 = ApplicationModel.create_new_car = ApplicationModel.driver_start = false;
         ApplicationModel.menu_level = 0;
         ApplicationModel.free_or_not = free_or_not;
+        // A fresh start: a lost Follow round leaves this static set until its next Replay.
+        eight.isLose = false;
         host = new Host(scene);
         screen = host.Print();
         Assert.DoesNotContain("Exception", screen);
