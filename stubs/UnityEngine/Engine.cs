@@ -80,7 +80,8 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 Exception x = e.InnerException;
-                Debug.Log(x.GetType().Name + ": " + x.Message + " in " + c.GetType().Name + "." + message + x.StackTrace.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.Contains(".cs:")));
+                string where = x.StackTrace.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.Contains(".cs:"));
+                Debug.Log(x.GetType().Name + ": " + x.Message + " " + (where ?? "in " + c.GetType().Name + "." + message));
             }
         }
     }

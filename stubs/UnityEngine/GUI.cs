@@ -37,9 +37,9 @@ namespace UnityEngine
 
     public class GUIContent
     {
-        public string text, tooltip;
+        public string text;
         public Texture image;
-        public GUIContent(string text, Texture image, string tooltip) { this.text = text; this.image = image; this.tooltip = tooltip; }
+        public GUIContent(string text, Texture image, string tooltip) { this.text = text; this.image = image; }
     }
 
     public class GUITexture : Behaviour

@@ -35,8 +35,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject go = obj as GameObject;
-            if (go == null) { ((Component)obj).gameObject.components.Remove((Component)obj); return; }
+            GameObject go = (GameObject)obj;
             go.transform.parent = null;
             foreach (Transform t in go.GetComponentsInChildren<Transform>(true)) Engine.objects.Remove(t.gameObject);
         }
@@ -199,7 +198,7 @@ namespace UnityEngine
                 localScale = new Vector3(s.x / ps.x, s.y / ps.y, s.z / ps.z);
             }
         }
-        public Vector3 lossyScale
+        internal Vector3 lossyScale
         {
             get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); }
         }
