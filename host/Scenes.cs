@@ -18,7 +18,7 @@ public static class Scenes
     {
         GameObject o = new GameObject(name);
         o.transform.parent = parent;
-        o.transform.position = new Vector3(x, y, z);
+        o.transform.localPosition = new Vector3(x, y, z);
         return o;
     }
 
@@ -34,9 +34,20 @@ public static class Scenes
     {
         GameObject car = Obj(name, x, y, z);
         car.AddComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4.5f);
-        Obj("Fixed_Camera_1", x, y + 2, z - 6, car.transform);
-        Obj("Fixed_Camera_2", x, y + 1, z + 3, car.transform);
-        Obj("Fixed_Camera_Driver_View", x, y + 1, z, car.transform);
+        Obj("Fixed_Camera_1", 0, 2, -6, car.transform);
+        Obj("Fixed_Camera_2", 0, 1, 3, car.transform);
+        Obj("Fixed_Camera_Driver_View", 0, 1, 0, car.transform);
+        return car;
+    }
+
+    // A car the player drives: the vehicle asset's parts that the level scripts reach.
+    static GameObject Driven(string name, float x, float y, float z)
+    {
+        GameObject car = Car(name, x, y, z);
+        car.AddComponent<Rigidbody>();
+        car.AddComponent<Drivetrain>();
+        car.AddComponent<MobileCarController>();
+        Obj("DashBoard", 0, 0, 0, car.transform).AddComponent<DashBoard>();
         return car;
     }
 
@@ -45,9 +56,6 @@ public static class Scenes
         GameObject camera = Obj("Main Camera");
         CarCameras cameras = camera.AddComponent<CarCameras>();
         cameras.mtarget = target;
-        cameras.myTransform = camera.transform;
-        cameras.distanceMin = 2;
-        cameras.distanceMax = 20;
         return cameras;
     }
 
@@ -61,12 +69,8 @@ public static class Scenes
     // The Sport Car levels; "6" (Turn & Park) also wants the car facing its target.
     static void Sport()
     {
-        GameObject car = Car("car", 225.33f, 1.3f, -45.58f);
-        car.AddComponent<Rigidbody>();
-        car.AddComponent<Drivetrain>();
-        car.AddComponent<MobileCarController>();
+        GameObject car = Driven("car", 225.33f, 1.3f, -45.58f);
         car.AddComponent<colide_sensor_sport_car>();
-        Obj("DashBoard", 0, 0, 0, car.transform).AddComponent<DashBoard>();
         CarCameras cameras = Camera(car.transform);
         cameras.gameObject.AddComponent<CarCamerasController>();
         sportCar s = cameras.gameObject.AddComponent<sportCar>();
@@ -83,13 +87,7 @@ public static class Scenes
         Screens(s);
         s.init_car_place = new Vector3(230, 1.3f, -40);
         s.init_car_rotation = new Vector3(0, 90, 0);
-        s.m0 = "Park between the cars";
-        s.m1 = "Wrong way: turn around";
-        s.m2 = "Move closer to the kerb";
-        s.m3 = "Move away from the kerb";
-        s.m4 = "Move forward";
-        s.m5 = "Move back";
-        s.m6 = "Park straight";
+        Hints(s, "Park between the cars");
         s.check_reverse = Engine.scene == "6";
         for (int i = 1; i <= 4; i++) Zone("Cube" + i, 224 + i, 1, -50);
         Zone("restrict", 210, 1, -45);
@@ -99,11 +97,7 @@ public static class Scenes
 
     static void Truck()
     {
-        GameObject scania = Car("scania", 202.4f, 0.28f, 20.91f);
-        scania.AddComponent<Rigidbody>();
-        scania.AddComponent<Drivetrain>();
-        scania.AddComponent<MobileCarController>();
-        Obj("DashBoard", 0, 0, 0, scania.transform).AddComponent<DashBoard>();
+        GameObject scania = Driven("scania", 202.4f, 0.28f, 20.91f);
         CarCameras cameras = Camera(scania.transform);
         cameras.gameObject.AddComponent<CarCamerasController>();
         truck_in_city_controller t = cameras.gameObject.AddComponent<truck_in_city_controller>();
@@ -124,19 +118,20 @@ public static class Scenes
 
     static GameObject Vehicle(string name, float x, float z)
     {
-        GameObject car = Car(name, x, 1.3f, z);
-        foreach (Type t in new[] { typeof(Rigidbody), typeof(CarDynamics), typeof(Drivetrain), typeof(SoundController), typeof(Axles), typeof(CarDamage), typeof(AudioListener) })
+        GameObject car = Driven(name, x, 1.3f, z);
+        foreach (Type t in new[] { typeof(CarDynamics), typeof(SoundController), typeof(Axles), typeof(CarDamage), typeof(AudioListener) })
             car.AddComponent(t);
-        MobileCarController mobile = car.AddComponent<MobileCarController>();
+        MobileCarController mobile = car.GetComponent<MobileCarController>();
         mobile.ABS = mobile.ESP = mobile.TCS = true;
         if (name != "tuktuk") car.AddComponent<BrakeLights>();
         if (name == "mini" || name == "mclaren") car.AddComponent<colide_sensor_sport_car>();
-        Obj("DashBoard", 0, 0, 0, car.transform).AddComponent<DashBoard>();
-        GameObject wheels = Obj("Wheels", x, 1.3f, z, car.transform);
-        foreach (string wheel in new[] { "WheelFL", "WheelFR", "WheelRR", "WheelRL" }) Obj(wheel, x, 1, z, wheels.transform).AddComponent<Wheel>();
+        GameObject wheels = Obj("Wheels", 0, 0, 0, car.transform);
+        foreach (string wheel in new[] { "WheelFL", "WheelFR", "WheelRR", "WheelRL" }) Obj(wheel, 0, -0.3f, 0, wheels.transform).AddComponent<Wheel>();
         return car;
     }
 
+    // The inspector strings m0..m6: the opening line, the wrong-way hint, the four two-zone hints
+    // of check_position_car and "park straight".
     static void Hints(MonoBehaviour script, string m0)
     {
         string[] texts = { m0, "Wrong way: turn around", "Move closer to the kerb", "Move away from the kerb", "Move forward", "Move back", "Park straight" };
