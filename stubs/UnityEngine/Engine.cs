@@ -133,7 +133,6 @@ namespace UnityEngine
         // Where the values are kept between runs; null keeps them in memory only.
         public static string file
         {
-            get { return path; }
             set
             {
                 path = value;

@@ -66,7 +66,7 @@ namespace UnityEngine
         {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+        public bool active { get { return activeInHierarchy; } }
         public void SetActive(bool value)
         {
             activeSelf = value;
@@ -179,7 +179,7 @@ namespace UnityEngine
         Transform _parent;
         internal List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        internal Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Transform parent
@@ -251,7 +251,7 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool isTrigger;
-        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+        public virtual Bounds bounds { get { return new Bounds(Vector3.zero); } }
     }
 
     public class BoxCollider : Collider
@@ -262,7 +262,7 @@ namespace UnityEngine
             get
             {
                 Vector3 s = Vector3.Scale(size, transform.lossyScale);
-                return new Bounds(transform.position, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)));
+                return new Bounds(new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)));
             }
         }
     }
