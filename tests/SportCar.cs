@@ -23,6 +23,9 @@ public class SportCar
     {
         Play p = Playing("5");
         Assert.Equal(14, Engine.roots.Count(o => o.name == "Mini Cooper(Clone)"));
+        p.Do("key C");
+        p.Do("key C");
+        Assert.Contains("camera: MouseOrbit on car", p.Do("tap 1316 50"));
         Assert.Contains("Box \"You have done it in 10s\"", Park(p));
         Assert.Contains("Box \"Your best:\\n10s\" white (460,", p.Do("click Other levels"));
         Assert.Contains("Appodeal.show(3)", p.screen);

@@ -10,6 +10,11 @@ public class CarCameras : MonoBehaviour
     public Transform mtarget, target, myTransform;
     public bool activator, fixedLook, driverView, dampFixedCamera, mouseOrbitFixedCamera;
     public float distance, distanceMin, distanceMax, height, pitchAngle, yawAngle, x, y, rotationDamping, heightDamping;
+
+    void Awake()
+    {
+        myTransform = transform;
+    }
 }
 
 public class CarDynamics : MonoBehaviour
