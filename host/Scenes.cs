@@ -104,6 +104,8 @@ public static class Scenes
         t.scania = scania;
         t.trailer = Obj("trailer", 207.5f, 0.61f, 20.9f);
         t.trailer.AddComponent<Rigidbody>();
+        scania.AddComponent<colide_sensor_sport_car>();
+        t.trailer.AddComponent<colide_sensor_sport_car>();
         t.cam1 = Obj("cam1", 150, 10, 60).transform;
         t.GUIS = Obj("GUIS");
         t.light = Obj("light");
@@ -113,6 +115,8 @@ public static class Scenes
         t.target_3 = Obj("target_3", 141.44f, 1.5f, 0).transform;
         t.target_4 = Obj("target_4", 141.44f, 1.5f, -50).transform;
         Screens(t);
+        for (int i = 1; i <= 6; i++) Zone("Cube" + i, 140 + i, 1, 146);
+        Zone("restrict", 160, 1, 146);
         Obj("ads").AddComponent<appodeal_show>();
     }
 
@@ -175,6 +179,7 @@ public static class Scenes
         Hints(e, "Follow the orange car");
         Screens(f); Screens(s); Screens(e);
         for (int i = 1; i <= 4; i++) Zone("Cube" + i, 136 + i, 1, 60);
+        Zone("restrict", 130, 1, 60);
         string[][] markers = { new[] { "3", "brake" }, new[] { "d2_to_d3", "d2_d5" }, new[] { "d3_d2", "d3_d4", "d3_to_d2" }, new[] { "d4_d3" }, new[] { "d5_d3", "d5_to_d1" } };
         for (int d = 1; d <= 5; d++)
         {

@@ -14,13 +14,17 @@ public class colide_sensor_sport_car : MonoBehaviour {
 
 	/// <summary>
 	/// Runs every physics step while touching anything, so any contact marks both sportCar and
-	/// seven damaged.
+	/// seven damaged, and the truck in its own level.
 	/// </summary>
 	void OnCollisionStay(Collision collisionInfo)
 	{
 		Debug.Log (collisionInfo.gameObject.name); 
 		sportCar.isDamaged = true;
 		seven.isDamaged = true;
+		if (Application.loadedLevelName == "truck_in_city")
+		{
+			truck_in_city_controller.isDamaged = true;
+		}
 		
 				// eight is marked only when the contact is its driver, in free_mode with
 				// free_or_not 2.
@@ -47,6 +51,7 @@ public class colide_sensor_sport_car : MonoBehaviour {
 				Debug.Log("cube1= false");
 				sportCar.cube1 = false;
 				seven.cube1 = false;
+				truck_in_city_controller.cube1 = false;
 			}
 
 			if (other.gameObject.name == "Cube2")
@@ -54,6 +59,7 @@ public class colide_sensor_sport_car : MonoBehaviour {
 				Debug.Log("cube2= false");
 				sportCar.cube2 = false;
 				seven.cube2 = false;
+				truck_in_city_controller.cube2 = false;
 			}
 
 			if (other.gameObject.name == "Cube3")
@@ -61,6 +67,7 @@ public class colide_sensor_sport_car : MonoBehaviour {
 				Debug.Log("cube3= false");
 				sportCar.cube3 = false;
 				seven.cube3 = false;
+				truck_in_city_controller.cube3 = false;
 			}
 
 			if (other.gameObject.name == "Cube4")
@@ -68,6 +75,19 @@ public class colide_sensor_sport_car : MonoBehaviour {
 				Debug.Log("cube4= false");
 				sportCar.cube4 = false;
 				seven.cube4 = false;
+				truck_in_city_controller.cube4 = false;
+			}
+
+			if (other.gameObject.name == "Cube5")
+			{
+				Debug.Log("cube5= false");
+				truck_in_city_controller.cube5 = false;
+			}
+
+			if (other.gameObject.name == "Cube6")
+			{
+				Debug.Log("cube6= false");
+				truck_in_city_controller.cube6 = false;
 			}
 		}
 	}
@@ -81,12 +101,14 @@ public class colide_sensor_sport_car : MonoBehaviour {
 			{
 				sportCar.cube1 = true;
 				seven.cube1 = true;
+				truck_in_city_controller.cube1 = true;
 				Debug.Log("cube1 = true");
 			}
 			
 			if (other.gameObject.name == "Cube2")
 			{
 				seven.cube2 = true;
+				truck_in_city_controller.cube2 = true;
 				sportCar.cube2 = true;
 				Debug.Log("cube2= true");
 			}
@@ -94,6 +116,7 @@ public class colide_sensor_sport_car : MonoBehaviour {
 			if (other.gameObject.name == "Cube3")
 			{
 				seven.cube3 = true;
+				truck_in_city_controller.cube3 = true;
 				sportCar.cube3 = true;
 				Debug.Log("cube3= true");
 			}
@@ -101,8 +124,21 @@ public class colide_sensor_sport_car : MonoBehaviour {
 			if (other.gameObject.name == "Cube4")
 			{
 				seven.cube4 = true;
+				truck_in_city_controller.cube4 = true;
 				sportCar.cube4 = true;
 				Debug.Log("cube4= true");
+			}
+
+			if (other.gameObject.name == "Cube5")
+			{
+				truck_in_city_controller.cube5 = true;
+				Debug.Log("cube5= true");
+			}
+
+			if (other.gameObject.name == "Cube6")
+			{
+				truck_in_city_controller.cube6 = true;
+				Debug.Log("cube6= true");
 			}
 
 			// Nothing here clears restrict, so it stays true after leaving that zone.
@@ -110,6 +146,7 @@ public class colide_sensor_sport_car : MonoBehaviour {
 			{
 				sportCar.restrict = true;
 				seven.restrict = true;
+				truck_in_city_controller.restrict = true;
 				Debug.Log("restricted");
 			}
 		}
@@ -126,6 +163,7 @@ public class colide_sensor_sport_car : MonoBehaviour {
 			{
 				sportCar.cube1 = true;
 				seven.cube1 = true;
+				truck_in_city_controller.cube1 = true;
 				Debug.Log("cube1 = true");
 			}
 
@@ -133,6 +171,7 @@ public class colide_sensor_sport_car : MonoBehaviour {
 			{
 				sportCar.cube2 = true;
 				seven.cube2 = true;
+				truck_in_city_controller.cube2 = true;
 				Debug.Log("cube2= true");
 			}
 
@@ -140,6 +179,7 @@ public class colide_sensor_sport_car : MonoBehaviour {
 			{
 				sportCar.cube3 = true;
 				seven.cube3 = true;
+				truck_in_city_controller.cube3 = true;
 				Debug.Log("cube3= true");
 			}
 
@@ -147,7 +187,20 @@ public class colide_sensor_sport_car : MonoBehaviour {
 			{
 				sportCar.cube4 = true;
 				seven.cube4 = true;
+				truck_in_city_controller.cube4 = true;
 				Debug.Log("cube4= true");
+			}
+
+			if (other.gameObject.name == "Cube5")
+			{
+				truck_in_city_controller.cube5 = true;
+				Debug.Log("cube5= true");
+			}
+
+			if (other.gameObject.name == "Cube6")
+			{
+				truck_in_city_controller.cube6 = true;
+				Debug.Log("cube6= true");
 			}
 
 		}

@@ -60,6 +60,9 @@ public class SportCar
         p.Do("enter car restrict");
         Assert.Contains("Let's park this sport car!", p.screen);
         Assert.Contains("Box \"Time is Over\" red", p.Do("wait 241"));
+        p.Do("click Other Levels");
+        Assert.Contains("City Truck parking in 2 minutes", p.Do("tap 200 400"));
+        Assert.DoesNotContain("Car Damaged", p.Do("wait 0.1"));
     }
 
     [Fact]

@@ -2,11 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The zone flags are set here as the sensor that is not part of these scripts would set them.
 public class Truck
 {
     static Play Playing()
     {
+        // A fresh start: neither Start nor inicialize clears these.
         truck_in_city_controller.cube5 = truck_in_city_controller.cube6 = truck_in_city_controller.isDamaged = false;
         Play p = new Play("truck_in_city");
         p.Do("click Accept challenge!");
@@ -14,10 +14,11 @@ public class Truck
         return p;
     }
 
-    static void Zones(bool c1, bool c2, bool c3, bool c4, bool c5 = false, bool c6 = false)
+    // Each command is one frame: the sensor on scania or trailer meets the zone.
+    static string Do(Play p, params string[] commands)
     {
-        truck_in_city_controller.cube1 = c1; truck_in_city_controller.cube2 = c2; truck_in_city_controller.cube3 = c3;
-        truck_in_city_controller.cube4 = c4; truck_in_city_controller.cube5 = c5; truck_in_city_controller.cube6 = c6;
+        foreach (string command in commands) p.Do(command);
+        return p.screen;
     }
 
     [Fact]
@@ -25,8 +26,8 @@ public class Truck
     {
         Play p = Playing();
         Assert.Contains("camera: FixedTo on Fixed_Camera_1", p.screen);
-        Zones(true, true, true, true, true, true);
-        Assert.Contains("Box \"You have done it in 5s\"", p.Do("wait 0.02"));
+        Do(p, "enter scania Cube1", "enter scania Cube2", "enter scania Cube3", "enter scania Cube4", "enter trailer Cube5");
+        Assert.Contains("Box \"You have done it in 5s\"", p.Do("enter trailer Cube6"));
         Assert.Contains("scene: 5", p.Do("click Next Level"));
         Assert.Equal(5, PlayerPrefs.GetInt("timeLeft4"));
         Assert.Contains("Box \"Your best:\\n5s\" white (0,", p.Do("click Other Levels"));
@@ -36,17 +37,15 @@ public class Truck
     public void Hints_follow_the_zone_pattern_and_damage_or_time_end_the_round()
     {
         Play p = Playing();
-        Zones(true, true, false, false);
-        Assert.Contains("Box \"Move closer to middle of road\" red", p.Do("wait 0.02"));
-        Zones(false, false, true, true);
-        Assert.Contains("Box \"Move closer to edge of road\" green", p.Do("wait 0.02"));
-        Zones(true, true, true, true, true, false);
-        Assert.Contains("\"Park a Truck straight\"", p.Do("wait 0.02"));
-        Zones(false, false, false, false);
-        truck_in_city_controller.isDamaged = true;
-        Assert.Contains("Box \"Car Damaged\" red", p.Do("wait 0.02"));
-        truck_in_city_controller.isDamaged = false;
+        Assert.Contains("Box \"Move closer to middle of road\" red", Do(p, "enter scania Cube1", "enter scania Cube2"));
+        Do(p, "exit scania Cube1", "exit scania Cube2", "enter scania Cube3");
+        Assert.Contains("Box \"Move closer to edge of road\" green", p.Do("enter scania Cube4"));
+        Do(p, "enter scania Cube1", "enter scania Cube2");
+        Assert.Contains("\"Park a Truck straight\"", p.Do("enter trailer Cube5"));
+        Assert.Contains("Box \"Car Damaged\" red", p.Do("hit scania trailer"));
         p.Do("click Replay");
+        Assert.Contains("Let's park this big truck", Do(p, "wait 3", "enter scania restrict"));
+        Assert.Contains("Left:120 s", p.screen);
         Assert.Contains("Box \"Time is Over\" red", p.Do("wait 121"));
     }
 
