@@ -6,7 +6,7 @@ public class Truck
 {
     static Play Playing()
     {
-        // A fresh start: neither Start nor inicialize clears these.
+        // A fresh start: Start clears none of these, and inicialize only isDamaged.
         truck_in_city_controller.cube5 = truck_in_city_controller.cube6 = truck_in_city_controller.isDamaged = false;
         Play p = new Play("truck_in_city");
         p.Do("click Accept challenge!");
