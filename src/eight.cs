@@ -628,6 +628,10 @@ public bool check_reverse;
 				ApplicationModel.menu_level=1;
 
 				ApplicationModel.load=false;
+				isDamaged=false;
+				isLose=false;
+				isWin=false;
+				isTimeOver=false;
 			}
 			if (GUI.Button (new Rect((2*Screen.width/3)+scale_widht(5),scale_height (90),Screen.width/3-scale_widht(10),Screen.height),new GUIContent(string.Empty,scr_Free_mode,"hint")))
 			{

@@ -670,6 +670,9 @@ public class seven : MonoBehaviour
 
                 ApplicationModel.menu_level = 1;
                 ApplicationModel.load = false;
+                isDamaged = false;
+                isWin = false;
+                isTimeOver = false;
             }
             if (GUI.Button(new Rect(Screen.width / 3 + scale_widht(5), scale_height(90), Screen.width / 3 - scale_widht(10), Screen.height), new GUIContent(string.Empty, scr_8, "hint")))
             {

@@ -737,6 +737,9 @@ public class sportCar : MonoBehaviour {
 				if (five) {
 					ApplicationModel.menu_level = 1;
 					ApplicationModel.load = false;
+					isDamaged = false;
+					isWin = false;
+					isTimeOver = false;
 				} else {	
 					ApplicationModel.menu_3  = false;
 					Time.timeScale = 1;
@@ -754,6 +757,9 @@ public class sportCar : MonoBehaviour {
 				if (six) {
 					ApplicationModel.menu_level = 1;
 					ApplicationModel.load = false;
+					isDamaged = false;
+					isWin = false;
+					isTimeOver = false;
 				} else {	
 					ApplicationModel.menu_3  = false;
 					Time.timeScale = 1;

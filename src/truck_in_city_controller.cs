@@ -912,6 +912,9 @@ public class truck_in_city_controller : MonoBehaviour
                 {
                     ApplicationModel.menu_level = 1;
                     ApplicationModel.load = false;
+                    isDamaged = false;
+                    isWin = false;
+                    isTimeOver = false;
                 }
                 else
                 {

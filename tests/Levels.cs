@@ -40,6 +40,9 @@ public class Levels
         Assert.Contains("Button \"Accept challenge!\"", p.Do("wait 0.02"));
         p.Do("click Accept challenge!");
         Assert.Contains("Left:240 s", p.screen);
+        p.Do("hit mini nissan");
+        p.Do("click Other Levels");
+        Assert.Contains("Button \"Accept challenge!\"", p.Do("click Drive&Park"));
     }
 
     [Fact]
@@ -56,6 +59,8 @@ public class Levels
         Assert.Contains("Distance: 5.95m", p.screen);
         p.Do("move mclaren 237 1.3 -40");
         Assert.Contains("Box \"Drive faster! \\n Try Again\" red", p.screen);
+        p.Do("click Other Levels");
+        Assert.Contains("Button \"Accept challenge!\"", p.Do("click NOT Parking"));
     }
 
     [Fact]

@@ -30,6 +30,7 @@ public class SportCar
         Assert.Contains("Box \"Your best:\\n10s\" white (460,", p.Do("click Other levels"));
         Assert.Contains("Appodeal.show(3)", p.screen);
         Assert.Equal(10, PlayerPrefs.GetInt("timeLeft5"));
+        Assert.Contains("Button \"Accept challenge!\"", p.Do("click Sport Car"));
         p = Playing("5");
         Park(p);
         Assert.Contains("scene: 6", p.Do("click Next Level"));

@@ -47,6 +47,8 @@ public class Truck
         Assert.Contains("Let's park this big truck", Do(p, "wait 3", "enter scania restrict"));
         Assert.Contains("Left:120 s", p.screen);
         Assert.Contains("Box \"Time is Over\" red", p.Do("wait 121"));
+        Do(p, "click Other Levels", "click NEXT");
+        Assert.Contains("Button \"Accept challenge!\"", p.Do("click Truck in City"));
     }
 
     [Fact]
