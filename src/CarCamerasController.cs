@@ -925,7 +925,7 @@ public class CarCamerasController : MonoBehaviour
 					carCameras.fixedLook = false;
 				}
 				i++;
-				if (i == 6)
+				if (i >= 6)
 				{
 					i = 1;
 				}

@@ -757,6 +757,8 @@ public class free_mode_controller : MonoBehaviour {
 				
 				show_main=false;
 				show_menu=false;
+				ApplicationModel.menu_3=false;
+				firtly.SetActive(true);
 				
 				AudioListener.volume = 1;
 				AudioListener.pause = false;

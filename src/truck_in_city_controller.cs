@@ -124,7 +124,7 @@ public class truck_in_city_controller : MonoBehaviour
     /// </summary>
     void OnGUI()
     {
-        if (ApplicationModel.menu_level == 1 || ApplicationModel.menu_level == 2)
+        if (ApplicationModel.menu_level == 1 || ApplicationModel.menu_level == 2 && !show_menu)
         {
             Turn_on_audio();
         }
@@ -996,7 +996,7 @@ public class truck_in_city_controller : MonoBehaviour
             buttonStyle.hover.textColor = Color.white;
             GUI.backgroundColor = Color.red;
             GUI.Box(new Rect(0,Screen.height / 1.25f, Screen.width / 3-10, scale_height(80)), "Your best:\n" + result7, buttonStyle);
-            GUI.Box(new Rect(Screen.width / 3+scale_widht(5),Screen.height / 1.25f, Screen.width / 3-scale_widht(10), scale_height(80)), "Your best:\n" + result1, buttonStyle);
+            GUI.Box(new Rect(Screen.width / 3+scale_widht(5),Screen.height / 1.25f, Screen.width / 3-scale_widht(10), scale_height(80)), "Your best:\n-", buttonStyle);
             GUI.Box(new Rect(2 * Screen.width / 3+scale_widht(5),Screen.height / 1.25f, Screen.width / 3-scale_widht(10), scale_height(80)), "Your best:\n-", buttonStyle);
             free_mode2.fontSize = scale_widht(38);
         }
@@ -1263,9 +1263,9 @@ public class truck_in_city_controller : MonoBehaviour
             // and destroy this body.
             name_of_new_body = instance.name;
             the0.transform.GetComponent<Wheel>().rimRadius = 0.35f;
-            the_000.transform.GetComponent<Wheel>().radius = 0.35f;
-            the01.transform.GetComponent<Wheel>().radius = 0.35f;
-            the00.transform.GetComponent<Wheel>().radius = 0.35f;
+            the_000.transform.GetComponent<Wheel>().rimRadius = 0.35f;
+            the01.transform.GetComponent<Wheel>().rimRadius = 0.35f;
+            the00.transform.GetComponent<Wheel>().rimRadius = 0.35f;
         }
         else
         {
