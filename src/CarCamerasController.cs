@@ -212,18 +212,16 @@ public class CarCamerasController : MonoBehaviour
 
 	int scale_widht (int input)
 	{
-		// Screen.width*input is integer math before the float assignment, so the result is
-		// truncated: on a 1000 pixel wide screen scale_widht(10) gives 7, not 7.32. Inputs are in
-		// pixels of a 1366x730 reference layout.
-		float scaled = Screen.width*input/1366;
-		return (int)scaled;
+		// Screen.width*input is integer math, so the result is truncated: on a 1000 pixel wide
+		// screen scale_widht(10) gives 7, not 7.32. Inputs are in pixels of a 1366x730 reference
+		// layout.
+		return Screen.width*input/1366;
 	}
 	
 	
 	int scale_height (int input)
 	{
-		float scaled = Screen.height*input/730;
-		return (int)scaled;
+		return Screen.height*input/730;
 	}
 
 	
@@ -896,7 +894,7 @@ public class CarCamerasController : MonoBehaviour
 			for (int i = 0; i < count; i++) {
 				Touch touch = Input.GetTouch (i);
 						if (touch.phase != TouchPhase.Ended) {
-								if ((MENU != null) && (MENU != null) && MENU.HitTest (touch.position)) {
+								if ((MENU != null) && MENU.HitTest (touch.position)) {
 							
 					if(!resume_text)
 					{

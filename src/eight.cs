@@ -950,7 +950,7 @@ public bool check_reverse;
 			{
 				content5="Loading...";
 			}
-			GUI.Box(new Rect(new Rect(0,0,resultWidth,resultHeight)), content5 , backStyle);
+			GUI.Box(new Rect(0,0,resultWidth,resultHeight), content5 , backStyle);
 			if(!isWin)
 			{
 				backStyle.fontSize = scale_widht (60);
@@ -1192,19 +1192,15 @@ void Turn_on_audio()
 	int scale_widht(int input)
 	{
 
-		// Integer arithmetic runs before the float store, so the fraction is dropped: with
-		// Screen.width 1920, scale_widht(90) is 1920*90/1366 = 126.
-		float output= Screen.width*input/1366;
-
-		return (int)(output);
+		// Integer arithmetic drops the fraction: with Screen.width 1920, scale_widht(90) is
+		// 1920*90/1366 = 126.
+		return Screen.width*input/1366;
 	}
 	int scale_height(int input)
 	{
 		// Same integer scaling against a 730-unit reference height: with Screen.height 1080,
 		// scale_height(50) is 1080*50/730 = 73.
-		float output= Screen.height*input/730;
-		
-		return (int)(output);
+		return Screen.height*input/730;
 	}
 	public void inicilize2()
 	{
@@ -1343,11 +1339,8 @@ void start_counter()
 		m_Collider.size = new Vector3(13, 5, 12);
 		m_Collider.isTrigger = true;
 		
-		Skidmarks skidmarks_for_circle;
-		skidmarks_for_circle = skidmarks;
-		
-		Skidmarks trailerSkid = (Skidmarks) Instantiate (skidmarks_for_circle, Vector3.zero, Quaternion.identity);
-		mini.transform.GetComponent<CarDynamics>().skidmarks = trailerSkid;
+		Skidmarks skidmarks1 = (Skidmarks) Instantiate (skidmarks, Vector3.zero, Quaternion.identity);
+		mini.transform.GetComponent<CarDynamics>().skidmarks = skidmarks1;
 		driver = mini;
 		return driver;
 	}

@@ -420,21 +420,17 @@ public class free_mode_controller : MonoBehaviour {
 	
 	int scale_widht(int input)
 	{
-		// Screen.width*input is integer arithmetic, so the result is truncated before it reaches
-		// the float. On a 1920-wide screen, 90 gives 1920*90/1366 = 126 (126.5 truncated). Layout
-		// is authored against a 1366x730 reference.
-		float output=Screen.width*input/1366;
-		
-		return (int)output;
+		// Screen.width*input is integer arithmetic, so the result is truncated. On a 1920-wide
+		// screen, 90 gives 1920*90/1366 = 126 (126.5 truncated). Layout is authored against a
+		// 1366x730 reference.
+		return Screen.width*input/1366;
 	}
 	
 	int scale_height(int input)
 	{
 		// Same truncation as scale_widht, against a 730-pixel reference height. On a 1080-high
 		// screen, 40 gives 1080*40/730 = 59.
-		float output=Screen.height*input/730;
-		
-		return (int)output;
+		return Screen.height*input/730;
 	}
 	
 	void show_menu_func()

@@ -128,7 +128,7 @@ public class seven : MonoBehaviour
 
                timer = 0.0f;
                timeLeft = 240.0f;
-               GameTime = (int)240;
+               GameTime = 240;
                cube1 = false;
                cube2 = false;
                cube3 = false;
@@ -974,7 +974,6 @@ public class seven : MonoBehaviour
             // timeLeft rounded. For example, timeLeft 182.6 gives 57.4, which rounds to 57 s.
             if (PlayerPrefs.GetInt("timeLeft7") == 0)
             {
-                float _res = Mathf.RoundToInt(GameTime - timeLeft);
                 result_final = Mathf.RoundToInt(GameTime - timeLeft);
                 pl0 = "You have done it in " + Mathf.RoundToInt(GameTime - timeLeft) + "s";
                 // The time is only marked pending here. It is written to PlayerPrefs when the
@@ -1042,7 +1041,7 @@ public class seven : MonoBehaviour
             {
                 pl0 = "Loading...";
             }
-            GUI.Box(new Rect(new Rect(0, 0, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT)), pl0, buttonStyle);
+            GUI.Box(new Rect(0, 0, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT), pl0, buttonStyle);
             if (isWin == false)
             {
                 buttonStyle.fontSize = scale_widht(60);
@@ -1270,13 +1269,12 @@ public class seven : MonoBehaviour
         AudioListener.pause = true;
     }
     /// <summary>
-    /// Scales a layout value from the 1366-wide reference screen. The integer division truncates
-    /// before the float conversion. For example, width 1920 and input 90 gives 172800 / 1366 = 126.
+    /// Scales a layout value from the 1366-wide reference screen. The integer division truncates.
+    /// For example, width 1920 and input 90 gives 172800 / 1366 = 126.
     /// </summary>
     int scale_widht(int input)
     {
-        float grau = ((Screen.width * input) / 1366);
-        return (int)grau;
+        return Screen.width * input / 1366;
     }
     /// <summary>
     /// The same scaling against a reference height of 730. For example, height 1080 and input 50
@@ -1284,8 +1282,7 @@ public class seven : MonoBehaviour
     /// </summary>
     int scale_height(int input)
     {
-        float grau = ((Screen.height * input) / 730);
-        return (int)grau;
+        return Screen.height * input / 730;
     }
     /// <summary>
     /// Public reset back to the start menu for this level. It clears the win, damage and marker
@@ -1296,7 +1293,7 @@ public class seven : MonoBehaviour
         ApplicationModel.menu_level = 1;
         timer = 0.0f;
         timeLeft = 240.0f;
-        GameTime = (int)240;
+        GameTime = 240;
         cube1 = false;
         cube2 = false;
         cube3 = false;

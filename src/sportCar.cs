@@ -1582,8 +1582,6 @@ public class sportCar : MonoBehaviour {
 					
 					// Elapsed seconds equal GameTime minus timeLeft, e.g. 240 - 187.6 rounds to
 					// 52.
-					float f = Mathf.RoundToInt(GameTime - timeLeft);
-					
 					new_message_text = "You have done it in " + Mathf.RoundToInt(GameTime - timeLeft) + "s";
 					
 					result_final =Mathf.RoundToInt(GameTime - timeLeft);
@@ -1611,8 +1609,6 @@ public class sportCar : MonoBehaviour {
 
 			if (six) {
 				if (PlayerPrefs.GetInt ("timeLeft6") == 0) {
-					
-					float f = Mathf.RoundToInt(GameTime - timeLeft);
 					
 					new_message_text = "You have done it in " + Mathf.RoundToInt(GameTime - timeLeft) + "s";
 					
@@ -1730,7 +1726,7 @@ public class sportCar : MonoBehaviour {
 			
 			
 			
-			GUI.Box (new  Rect (new Rect (0, 0, w, h)), new_message_text, btn_again_style);
+			GUI.Box (new Rect (0, 0, w, h), new_message_text, btn_again_style);
 			
 			
 			if (isWin == false) {
@@ -2152,22 +2148,17 @@ public class sportCar : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Scales a width authored for a 1366-pixel-wide screen. Integer math runs before the float
-	/// conversion, so the result is truncated, e.g. 90 on a 1920-wide screen gives 1920*90/1366 =
-	/// 126.
+	/// Scales a width authored for a 1366-pixel-wide screen. Integer math truncates the result,
+	/// e.g. 90 on a 1920-wide screen gives 1920*90/1366 = 126.
 	/// </summary>
 	int scale_widht(int input){
-		float output = Screen.width*input/1366 ;
-		
-		return (int ) output;
+		return Screen.width*input/1366 ;
 	}
 	/// <summary>
 	/// Scales a height authored for a 730-pixel-tall screen, with the same integer truncation, e.g.
 	/// 60 on 1080 rows gives 1080*60/730 = 88.
 	/// </summary>
 	int scale_height(int input){
-		float output = Screen.height*input/730 ;
-		
-		return (int ) output;
+		return Screen.height*input/730 ;
 	}
 }

@@ -142,15 +142,13 @@ public class triger : MonoBehaviour {
             { 
             if (go != null) {
                     Vector3 diff = transform.InverseTransformPoint (go.transform.position);
-                    float ugol=(Mathf.Atan2(diff.x, diff.z));
-
                     // Atan2(x, z) is the angle from local forward. For example, a point at local
                     // (1, 0, 1) gives 45 degrees, which counts as ahead.
-                    ugol = Mathf.Atan2(diff.x, diff.z) * Mathf.Rad2Deg;
+                    float angle = Mathf.Atan2(diff.x, diff.z) * Mathf.Rad2Deg;
                     Vector3 diff1 = (go.transform.position - position);
                     // Squared distance is enough for comparing, and it avoids a square root.
                     float curDistance = diff1.sqrMagnitude;
-                    if(ugol>-90 && ugol <90)
+                    if(angle>-90 && angle <90)
                     if (curDistance < distance) 
                     {
                         closest = go; 

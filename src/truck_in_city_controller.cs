@@ -636,7 +636,7 @@ public class truck_in_city_controller : MonoBehaviour
                 {
                     end_messgae = "Loading...";
                 }
-                GUI.Box(new Rect(new Rect(0,0, input_widht, input_height)), end_messgae, myStyle);
+                GUI.Box(new Rect(0,0, input_widht, input_height), end_messgae, myStyle);
 
                 if (isWin != true)
                 {
@@ -1077,17 +1077,14 @@ public class truck_in_city_controller : MonoBehaviour
     /// </summary>
     int scale_widht(int input)
     {
-        float x = Screen.width*input/1366;
-      
-        return (int)x;
+        return Screen.width*input/1366;
     }
     /// <summary>
     /// Same as scale_widht, but against a 730 px reference height.
     /// </summary>
     int scale_height(int input)
     {
-        float x = Screen.height * input / 730;
-        return (int)x;
+        return Screen.height * input / 730;
     }
     void Turn_on_audio()
     {
