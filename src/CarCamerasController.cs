@@ -235,41 +235,41 @@ public class CarCamerasController : MonoBehaviour
 		if (ApplicationModel.menu_3 || menu2_3) {
 
 
-			string mystring = "-";
-			string mystring2 = "-";
-			string mystring3 = "-";
+			string result1 = "-";
+			string result2 = "-";
+			string result3 = "-";
 
-					string mystring4 = "-";
-					string mystring5 = "-";
-					string mystring6 = "-";
-					string mystring7 = "-";
+					string result4 = "-";
+					string result5 = "-";
+					string result6 = "-";
+					string result7 = "-";
 
 
-			string day_string = "Choose the level:";
+			string message_text = "Choose the level:";
 
 					// A stored value of 0, which is also what GetInt returns for a key never
 					// saved, shows as "-" instead of "0s".
 					if (PlayerPrefs.GetInt ("timeLeft1") != 0) {
-						mystring = PlayerPrefs.GetInt ("timeLeft1") + "s";
+						result1 = PlayerPrefs.GetInt ("timeLeft1") + "s";
 					}
 
 					if (PlayerPrefs.GetInt ("timeLeft2") != 0) {
-						mystring2 = PlayerPrefs.GetInt ("timeLeft2") + "s";
+						result2 = PlayerPrefs.GetInt ("timeLeft2") + "s";
 					}
 			if (PlayerPrefs.GetInt ("timeLeft3") != 0) {
-				mystring3 = PlayerPrefs.GetInt ("timeLeft3") + "s";
+				result3 = PlayerPrefs.GetInt ("timeLeft3") + "s";
 			}
 					if (PlayerPrefs.GetInt ("timeLeft4") != 0) {
-						mystring4 = PlayerPrefs.GetInt ("timeLeft4") + "s";
+						result4 = PlayerPrefs.GetInt ("timeLeft4") + "s";
 					}
 					if (PlayerPrefs.GetInt ("timeLeft5") != 0) {
-						mystring5 = PlayerPrefs.GetInt ("timeLeft5") + "s";
+						result5 = PlayerPrefs.GetInt ("timeLeft5") + "s";
 					}
 					if (PlayerPrefs.GetInt ("timeLeft6") != 0) {
-						mystring6 = PlayerPrefs.GetInt ("timeLeft6") + "s";
+						result6 = PlayerPrefs.GetInt ("timeLeft6") + "s";
 					}
 					if (PlayerPrefs.GetInt ("timeLeft7") != 0) {
-						mystring7 = PlayerPrefs.GetInt ("timeLeft7") + "s";
+						result7 = PlayerPrefs.GetInt ("timeLeft7") + "s";
 					}
 
 
@@ -286,7 +286,7 @@ public class CarCamerasController : MonoBehaviour
 			first_button.alignment = TextAnchor.UpperCenter;
 			first_button.fontSize = scale_widht (50);
 			if (menu2_3) {
-				day_string = "Loading...";
+				message_text = "Loading...";
 				first_button.normal.textColor = Color.red;
 				first_button.hover.textColor = Color.red;
 
@@ -306,7 +306,7 @@ public class CarCamerasController : MonoBehaviour
 			GUI.Box (new Rect (0, scale_widht (10), Screen.width, Screen.height), string.Empty, first_button);
 			GUI.Box (new Rect (0, scale_widht (10), Screen.width, Screen.height), string.Empty, first_button);
 			GUI.Box (new Rect (0, scale_widht (10), Screen.width, Screen.height), string.Empty, first_button);
-			GUI.Box (new Rect (0, scale_widht (10), Screen.width, Screen.height), day_string, first_button);
+			GUI.Box (new Rect (0, scale_widht (10), Screen.width, Screen.height), message_text, first_button);
 
 			first_button.fontSize = scale_widht (36);
 
@@ -372,9 +372,9 @@ public class CarCamerasController : MonoBehaviour
 					// On page 1 the left tile (Parallel parking, secondScene) shows timeLeft2 and
 					// the middle tile (Reverse parking, unitycar222) shows timeLeft1; keep this
 					// pairing if the keys or tiles are reordered.
-					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height (80)),  "Your best:\n"+mystring2 + string.Empty, first_button);
-					GUI.Box (new Rect (Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+mystring + string.Empty, first_button);
-					GUI.Box (new Rect (2*Screen.width/3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+mystring3 + string.Empty, first_button);
+					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height (80)),  "Your best:\n"+result2 + string.Empty, first_button);
+					GUI.Box (new Rect (Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result1 + string.Empty, first_button);
+					GUI.Box (new Rect (2*Screen.width/3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result3 + string.Empty, first_button);
 					free_mode2.fontSize = scale_widht (38);
 			}
 				else if (page_number == 2) {
@@ -410,9 +410,9 @@ public class CarCamerasController : MonoBehaviour
 					first_button.normal.textColor = Color.white;
 					first_button.hover.textColor = Color.green;
 					GUI.backgroundColor = Color.red;
-					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+mystring4 + string.Empty, first_button);
-					GUI.Box (new Rect (Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+mystring5 + string.Empty, first_button);
-					GUI.Box (new Rect (2*Screen.width/3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+mystring6 + string.Empty, first_button);
+					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result4 + string.Empty, first_button);
+					GUI.Box (new Rect (Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result5 + string.Empty, first_button);
+					GUI.Box (new Rect (2*Screen.width/3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result6 + string.Empty, first_button);
 				}
 				else if (page_number == 3) {
 
@@ -452,7 +452,7 @@ public class CarCamerasController : MonoBehaviour
 					first_button.normal.textColor = Color.white;
 					first_button.hover.textColor = Color.white;
 					GUI.backgroundColor = Color.red;
-					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height (80)), "Your best:\n"+mystring7 + string.Empty, first_button);
+					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height (80)), "Your best:\n"+result7 + string.Empty, first_button);
 					GUI.Box (new Rect (Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)), "Your best:\n-", first_button);
 					GUI.Box (new Rect (2 * Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)), "Your best:\n Always best!", first_button);
 					free_mode2.fontSize = scale_widht (38);
@@ -557,8 +557,8 @@ public class CarCamerasController : MonoBehaviour
 
 				string message = string.Empty;
 
-				string hello = string.Empty;
-				string hello2 = string.Empty;
+				string task_text = string.Empty;
+				string level_name = string.Empty;
 				if (resume_text)
 					message = "Resume";
 				else {
@@ -566,16 +566,16 @@ public class CarCamerasController : MonoBehaviour
 				}
 
 				if (Application.loadedLevelName == "unitycar222") {
-					hello = "Reverse parking in minute";
-					hello2 = "Reverse parking";
+					task_text = "Reverse parking in minute";
+					level_name = "Reverse parking";
 				} 
 				if (Application.loadedLevelName == "secondScene") {
-					hello = "Parallel parking in minute";
-					hello2 = "Parallel parking";
+					task_text = "Parallel parking in minute";
+					level_name = "Parallel parking";
 				}
 				if (Application.loadedLevelName == "third") {
-					hello = "Reverse truck parking in 3 minute";
-					hello2 = "Truck parking";
+					task_text = "Reverse truck parking in 3 minute";
+					level_name = "Truck parking";
 				}
 				// The title group is fixed at y 0, while the action buttons use buttonY, so the
 				// title stays at the top whatever the screen height is.
@@ -583,7 +583,7 @@ public class CarCamerasController : MonoBehaviour
 
 						if (load) {
 							sizeLoad = scale_widht (38);
-							hello = "Loading...";
+							task_text = "Loading...";
 						} else {
 							sizeLoad = scale_widht (40);
 						}
@@ -591,7 +591,7 @@ public class CarCamerasController : MonoBehaviour
 						
 						GUI.Box (new Rect (0, scale_height (5), buttonWidth, scale_height (70)), string.Empty, first_button);
 						GUI.Box (new Rect (0, scale_height (5), buttonWidth, scale_height (70)), string.Empty, first_button);
-						GUI.Box (new Rect (0, scale_height (5), buttonWidth, scale_height (70)), hello, first_button);
+						GUI.Box (new Rect (0, scale_height (5), buttonWidth, scale_height (70)), task_text, first_button);
 						 
 						first_button.normal.textColor = Color.green;
 								first_button.hover.textColor = Color.green;
