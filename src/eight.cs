@@ -382,17 +382,17 @@ public bool check_reverse;
 		int menuHeight =(scale_height (340));
 		float xMenu = (Screen.width - menuWidth) / 2f;
 		float yMenu = (Screen.height - menuHeight) / 1;
-		string m2 = string.Empty;
+		string accept_text = string.Empty;
 
-		string t3 = string.Empty;
+		string task_text = string.Empty;
 		
-		string t4=string.Empty;
+		string level_name=string.Empty;
 
-		m2 = "Accept challenge!";
+		accept_text = "Accept challenge!";
 	
-		t3="Follow Orange Car for 2 minutes";
+		task_text="Follow Orange Car for 2 minutes";
 
-		t4="Reverse parking";
+		level_name="Reverse parking";
 
 		
 		
@@ -400,15 +400,15 @@ public bool check_reverse;
 		backStyle.fontSize = scale_widht (36);
 		GUI.Box (new Rect (0, scale_height (5), menuWidth, scale_height (60)), string.Empty, backStyle);
 				GUI.Box (new Rect (0, scale_height (5), menuWidth, scale_height (60)), string.Empty, backStyle);
-		GUI.Box (new Rect (0, scale_height (5), menuWidth, scale_height (60)), t3, backStyle);
+		GUI.Box (new Rect (0, scale_height (5), menuWidth, scale_height (60)), task_text, backStyle);
 		backStyle.normal.textColor=Color.green;
 		backStyle.hover.textColor=Color.green;
 		backStyle.fontSize = scale_widht (55);
 		GUI.EndGroup ();
 
 		GUI.BeginGroup (new Rect (xMenu, yMenu, menuWidth, menuHeight));
-		GUI.Box (new Rect (scale_widht (10), scale_height (80), menuWidth - scale_widht (20), scale_height (80)), m2, backStyle);
-		if (GUI.Button (new Rect (scale_widht (10), scale_height (80), menuWidth - scale_widht (20), scale_height (80)), m2, backStyle)) 
+		GUI.Box (new Rect (scale_widht (10), scale_height (80), menuWidth - scale_widht (20), scale_height (80)), accept_text, backStyle);
+		if (GUI.Button (new Rect (scale_widht (10), scale_height (80), menuWidth - scale_widht (20), scale_height (80)), accept_text, backStyle)) 
 		{
 
 			ApplicationModel.menu_level=2;
@@ -450,24 +450,24 @@ public bool check_reverse;
 	private void show_main_menu()
 	{
 
-		string  t4="-";
-		string  t5="-";
-		string  t6="-";
+		string  result1="-";
+		string  result2="-";
+		string  result3="-";
 		
-		string  t44="-";
-		string  t45="-";
-		string  t46="-";
-		string  t47="-";
-		string t233= "Choose the level:";
-		if(PlayerPrefs.GetInt ("timeLeft1")==0){}else{t4=PlayerPrefs.GetInt ("timeLeft1")+"s";}
-		if(PlayerPrefs.GetInt ("timeLeft2")==0){}else{t5=PlayerPrefs.GetInt ("timeLeft2")+"s";}
-		if(PlayerPrefs.GetInt ("timeLeft3")==0){}else{t6=PlayerPrefs.GetInt ("timeLeft3")+"s";}
+		string  result4="-";
+		string  result5="-";
+		string  result6="-";
+		string  result7="-";
+		string message_text= "Choose the level:";
+		if(PlayerPrefs.GetInt ("timeLeft1")==0){}else{result1=PlayerPrefs.GetInt ("timeLeft1")+"s";}
+		if(PlayerPrefs.GetInt ("timeLeft2")==0){}else{result2=PlayerPrefs.GetInt ("timeLeft2")+"s";}
+		if(PlayerPrefs.GetInt ("timeLeft3")==0){}else{result3=PlayerPrefs.GetInt ("timeLeft3")+"s";}
 		
-		if(PlayerPrefs.GetInt ("timeLeft4")==0){}else{t44=PlayerPrefs.GetInt ("timeLeft4")+"s";}
-		if(PlayerPrefs.GetInt ("timeLeft5")==0){}else{t45=PlayerPrefs.GetInt ("timeLeft5")+"s";}
-		if(PlayerPrefs.GetInt ("timeLeft6")==0){}else{t46=PlayerPrefs.GetInt ("timeLeft6")+"s";}
+		if(PlayerPrefs.GetInt ("timeLeft4")==0){}else{result4=PlayerPrefs.GetInt ("timeLeft4")+"s";}
+		if(PlayerPrefs.GetInt ("timeLeft5")==0){}else{result5=PlayerPrefs.GetInt ("timeLeft5")+"s";}
+		if(PlayerPrefs.GetInt ("timeLeft6")==0){}else{result6=PlayerPrefs.GetInt ("timeLeft6")+"s";}
 		
-		if(PlayerPrefs.GetInt ("timeLeft7")==0){}else{t47=PlayerPrefs.GetInt ("timeLeft7")+"s";}
+		if(PlayerPrefs.GetInt ("timeLeft7")==0){}else{result7=PlayerPrefs.GetInt ("timeLeft7")+"s";}
 
 		GUIStyle backStyle = new GUIStyle(GUI.skin.button);
 		backStyle.fontSize = scale_widht (36);
@@ -479,7 +479,7 @@ public bool check_reverse;
 		backStyle.fontSize = scale_widht (55);
 		if(menu2_3)
 		{
-			t233="Loading...";
+			message_text="Loading...";
 			backStyle.normal.textColor=Color.red;
 			backStyle.hover.textColor=Color.red;
 		}
@@ -488,7 +488,7 @@ public bool check_reverse;
 		GUI.Box(new Rect(0,scale_height(10),Screen.width,Screen.height), string.Empty , backStyle);
 		GUI.Box(new Rect(0,scale_height(10),Screen.width,Screen.height), string.Empty , backStyle);
 		GUI.Box(new Rect(0,scale_height(10),Screen.width,Screen.height), string.Empty , backStyle);
-		GUI.Box(new Rect(0,scale_height(10),Screen.width,Screen.height), t233, backStyle);
+		GUI.Box(new Rect(0,scale_height(10),Screen.width,Screen.height), message_text, backStyle);
 		backStyle.fontSize = scale_widht (36);
 		backStyle.normal.textColor=Color.white;
 		backStyle.hover.textColor=Color.white;
@@ -560,9 +560,9 @@ public bool check_reverse;
 			GUI.backgroundColor=Color.red;
 			// Page 1 deliberately shows timeLeft2 under the first level and timeLeft1 under the
 			// second.
-			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-scale_widht (10), scale_height (80)), "Your best:\n"+t5+string.Empty , backStyle);
-			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+t4+string.Empty, backStyle );
-			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10),scale_height (80)), "Your best:\n"+t6+string.Empty, backStyle );
+			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-scale_widht (10), scale_height (80)), "Your best:\n"+result2+string.Empty , backStyle);
+			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+result1+string.Empty, backStyle );
+			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10),scale_height (80)), "Your best:\n"+result3+string.Empty, backStyle );
 
 			free_mode2.fontSize=scale_widht(38);
 		}
@@ -604,9 +604,9 @@ public bool check_reverse;
 			backStyle.normal.textColor=Color.white;
 			backStyle.hover.textColor=Color.white;
 			GUI.backgroundColor=Color.red;
-			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-scale_widht (10), scale_height (80)), "Your best:\n"+t44+string.Empty , backStyle);
-			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+t45+string.Empty, backStyle );
-			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10),scale_height (80)), "Your best:\n"+t46+string.Empty, backStyle );
+			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-scale_widht (10), scale_height (80)), "Your best:\n"+result4+string.Empty , backStyle);
+			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+result5+string.Empty, backStyle );
+			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10),scale_height (80)), "Your best:\n"+result6+string.Empty, backStyle );
 		}
 
 		else if(page_number==3)
@@ -650,7 +650,7 @@ public bool check_reverse;
 			backStyle.hover.textColor=Color.white;
 		
 			GUI.backgroundColor=Color.red;
-			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-10, scale_height (80)), "Your best:\n"+t47+string.Empty , backStyle);
+			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-10, scale_height (80)), "Your best:\n"+result7+string.Empty , backStyle);
 			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+"-", backStyle );
 			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+"Always best!", backStyle );
 
@@ -658,23 +658,23 @@ public bool check_reverse;
 
 			free_mode2.fontSize= scale_widht(38);
 		}
-		string t333=string.Empty;
-		float g222=10;
+		string next=string.Empty;
+		float x=10;
 		if(page_number==1)
 		{
-			t333="NEXT";
-			g222=Screen.width-scale_widht(220);
+			next="NEXT";
+			x=Screen.width-scale_widht(220);
 		}
 		else if(page_number==2)
 		{
 		
-			t333="NEXT";
-			g222=Screen.width-scale_widht(220);
+			next="NEXT";
+			x=Screen.width-scale_widht(220);
 		}
 		else if(page_number==3)
 		{
-			t333="NEXT";
-			g222=Screen.width-scale_widht(220);
+			next="NEXT";
+			x=Screen.width-scale_widht(220);
 		}
 
 		free_mode2.fontSize=scale_widht(38);
@@ -683,7 +683,7 @@ public bool check_reverse;
 		// Page 3 has no NEXT button, so the wrap-around to page 1 in the branch below never runs.
 		if(page_number!=3)
 		{
-		if (GUI.Button (new Rect(g222,scale_height (10),scale_widht (220),scale_height (60)), t333, free_mode2))
+		if (GUI.Button (new Rect(x,scale_height (10),scale_widht (220),scale_height (60)), next, free_mode2))
 		{
 				if(page_number==1)
 					page_number=2;
@@ -870,10 +870,10 @@ public bool check_reverse;
 			ad_showed=false;
 		}
 		
-		string content2;
+		string replay_text;
 		
-		string content5=string.Empty;
-		content2="Replay";
+		string new_message_text=string.Empty;
+		replay_text="Replay";
 		
 		
 		
@@ -892,11 +892,11 @@ public bool check_reverse;
 		{
 			backStyle.normal.textColor=Color.green;
 			backStyle.hover.textColor=Color.green;
-			content5="Well Done! \n Great Driving!";
+			new_message_text="Well Done! \n Great Driving!";
 		}
 		if(isDamaged)
 		{
-			content5="Keep the distance!";
+			new_message_text="Keep the distance!";
 		}
 		if(ApplicationModel.menu_level!=2)
 		{
@@ -932,13 +932,13 @@ public bool check_reverse;
 			{
 				backStyle.normal.textColor=Color.red;
 				backStyle.hover.textColor=Color.red;
-				content5="Keep the distance!";
+				new_message_text="Keep the distance!";
 			}
 			if(isLose)
 			{
 				backStyle.normal.textColor=Color.red;
 				backStyle.hover.textColor=Color.red;
-				content5="Drive faster! \n Try Again";
+				new_message_text="Drive faster! \n Try Again";
 				backStyle.fontSize=scale_widht(37);
 			}
 			if(isWin)
@@ -948,9 +948,9 @@ public bool check_reverse;
 			// The load flag overrides the result text with "Loading..." whenever it is set.
 			if(load)
 			{
-				content5="Loading...";
+				new_message_text="Loading...";
 			}
-			GUI.Box(new Rect(0,0,resultWidth,resultHeight), content5 , backStyle);
+			GUI.Box(new Rect(0,0,resultWidth,resultHeight), new_message_text , backStyle);
 			if(!isWin)
 			{
 				backStyle.fontSize = scale_widht (60);
@@ -1292,8 +1292,8 @@ void start_counter()
 	private GameObject create_car(Vector3 pos_car, Vector3 rotation, string  d)
 	{
 		
-		int graphicsLengudes = 1;
-		GameObject tt = new GameObject();
+		int line = 1;
+		GameObject name_street = new GameObject();
 		
 		mini = (GameObject)Instantiate(Resources.Load("McLaren MP5"));
 		
@@ -1301,10 +1301,10 @@ void start_counter()
 		
 		mini.transform.localEulerAngles = rotation;
 		mini.GetComponent<MouseCarController>().target_1 = target1;
-		mini.GetComponent<MouseCarController>().line = graphicsLengudes;
+		mini.GetComponent<MouseCarController>().line = line;
 		mini.transform.position = pos_car;
 
-		tt.transform.parent = mini.transform;
+		name_street.transform.parent = mini.transform;
 
 		mini.GetComponent<Drivetrain> ().firtly = firtly;
 		mini.GetComponent<Drivetrain> ().light = firtly;
@@ -1329,12 +1329,12 @@ void start_counter()
 		mini.AddComponent<controllerBotCar> ().enabled =  true;
 		mini.GetComponent<MouseCarController>().random_velocity=UnityEngine.Random.Range(26,32);
 
-		tt.AddComponent<triger>().enabled = true;
-		tt.GetComponent<triger>().street = d;
+		name_street.AddComponent<triger>().enabled = true;
+		name_street.GetComponent<triger>().street = d;
 		
 		// The collider is added to the child object, so the local position set here moves the
 		// whole child 12 units forward along the car.
-		m_Collider = tt.gameObject.AddComponent<BoxCollider>();
+		m_Collider = name_street.gameObject.AddComponent<BoxCollider>();
 		m_Collider.transform.localPosition=new Vector3(0,0,12);
 		m_Collider.size = new Vector3(13, 5, 12);
 		m_Collider.isTrigger = true;
