@@ -127,23 +127,23 @@ public class free_mode_controller : MonoBehaviour {
 			
 			myButtonStyle.fontSize = scale_widht(30);
 			
-			string st=string.Empty;
+			string gearbox_text=string.Empty;
 			// The AUTO/MANUAL toggle is drawn both here and in show_buttons, at the same
 			// rectangle. The up_down shift control is shown only in manual mode, and it follows
 			// whichever vehicle is current.
 			if(car.GetComponent<Drivetrain>().automatic)
 			{
-				st="AUTO";
+				gearbox_text="AUTO";
 				up_down.gameObject.SetActive(false);
 			}
 			else
 			{
-				st="MANUAL";
+				gearbox_text="MANUAL";
 				up_down.gameObject.SetActive(true);
 				
 			}
 			
-			if(GUI.Button(new Rect(scale_widht(120), 0, scale_widht(160), scale_height(70)),st, myButtonStyle))
+			if(GUI.Button(new Rect(scale_widht(120), 0, scale_widht(160), scale_height(70)),gearbox_text, myButtonStyle))
 			{
 				car.GetComponent<Drivetrain>().automatic=!car.GetComponent<Drivetrain>().automatic;
 			}
@@ -190,20 +190,20 @@ public class free_mode_controller : MonoBehaviour {
 			
 		}
 		
-		string st=string.Empty;
+		string gearbox_text=string.Empty;
 		if(car.GetComponent<Drivetrain>().automatic)
 		{
-			st="AUTO";
+			gearbox_text="AUTO";
 			up_down.gameObject.SetActive(false);
 		}
 		else
 		{
-			st="MANUAL";
+			gearbox_text="MANUAL";
 			up_down.gameObject.SetActive(true);
 			
 		}
 		
-		if(GUI.Button(new Rect(scale_widht(120), 0, scale_widht(160), scale_height(70)),st, myButtonStyle))
+		if(GUI.Button(new Rect(scale_widht(120), 0, scale_widht(160), scale_height(70)),gearbox_text, myButtonStyle))
 		{
 			car.GetComponent<Drivetrain>().automatic=!car.GetComponent<Drivetrain>().automatic;
 		}
@@ -244,11 +244,11 @@ public class free_mode_controller : MonoBehaviour {
 		}
 
 		
-		string ss;
+		string damage_text;
 		// Repair is offered only while damage is on.
 		if(car.GetComponent<CarDamage>().isON)
 		{
-			ss="Car Damage:ON";
+			damage_text="Car Damage:ON";
 			myButtonStyle.normal.textColor = Color.green;
 			if(GUI.Button(new Rect(scale_widht(890), 0, scale_widht(110), scale_height(70)),"Repair", myButtonStyle))
 			{
@@ -257,11 +257,11 @@ public class free_mode_controller : MonoBehaviour {
 		}
 		else
 		{
-			ss="Car Damage:OFF";
+			damage_text="Car Damage:OFF";
 			myButtonStyle.normal.textColor = Color.red;
 		}
 
-		if(GUI.Button(new Rect(scale_widht(640), 0, scale_widht(240), scale_height(70)),ss, myButtonStyle))
+		if(GUI.Button(new Rect(scale_widht(640), 0, scale_widht(240), scale_height(70)),damage_text, myButtonStyle))
 		{
 			// Damage counts as on only when both the component is enabled and isON is set. Any
 			// mixed state falls to the else branch and turns both on.
@@ -506,62 +506,62 @@ public class free_mode_controller : MonoBehaviour {
 
 	void show_main_menu()
 	{
-		string tt1="-";
-		string tt2="-";
-		string tt3="-";
-		string tt4="-";
-		string tt5="-";
-		string tt6="-";
-		string tt7="-";
+		string result1="-";
+		string result2="-";
+		string result3="-";
+		string result4="-";
+		string result5="-";
+		string result6="-";
+		string result7="-";
 		
 		
-		string kkk="Choose the level:";
+		string message_text="Choose the level:";
 		
 		// PlayerPrefs.GetInt returns 0 for a missing key, so 0 is read as "no best time" and shown
 		// as "-".
 		if (PlayerPrefs.GetInt ("timeLeft1") ==0) {
 		} else {
-			tt1=PlayerPrefs.GetInt ("timeLeft1")+"s";
+			result1=PlayerPrefs.GetInt ("timeLeft1")+"s";
 		}
 		
 		if (PlayerPrefs.GetInt ("timeLeft2") ==0) {
 		} else {
-			tt2=PlayerPrefs.GetInt ("timeLeft2")+"s";
+			result2=PlayerPrefs.GetInt ("timeLeft2")+"s";
 		}
 		
 		
 		if (PlayerPrefs.GetInt ("timeLeft3") ==0) {
 		} else {
-			tt3=PlayerPrefs.GetInt ("timeLeft3")+"s";
+			result3=PlayerPrefs.GetInt ("timeLeft3")+"s";
 		}
 		
 		if (PlayerPrefs.GetInt ("timeLeft4") ==0) {
 		} else {
-			tt4=PlayerPrefs.GetInt ("timeLeft4")+"s";
+			result4=PlayerPrefs.GetInt ("timeLeft4")+"s";
 		}
 		
 		if (PlayerPrefs.GetInt ("timeLeft5") ==0) {
 		} else {
-			tt5=PlayerPrefs.GetInt ("timeLeft5")+"s";
+			result5=PlayerPrefs.GetInt ("timeLeft5")+"s";
 		}
 		
 		if (PlayerPrefs.GetInt ("timeLeft6") ==0) {
 		} else {
-			tt6=PlayerPrefs.GetInt ("timeLeft6")+"s";
+			result6=PlayerPrefs.GetInt ("timeLeft6")+"s";
 		}
 		
 		
 		if (PlayerPrefs.GetInt ("timeLeft7") ==0) {
 		} else {
-			tt7=PlayerPrefs.GetInt ("timeLeft7")+"s";
+			result7=PlayerPrefs.GetInt ("timeLeft7")+"s";
 		}
 		myButtonStyle = new GUIStyle(GUI.skin.button);
 		myButtonStyle.fontSize = scale_widht(36);
 		
 		
 		// The font is loaded from Resources on every OnGUI call while the picker is open.
-		Font ArialFont = (Font)Resources.Load("Fonts/comic", typeof(Font));
-		myButtonStyle.font=ArialFont;
+		Font myFont = (Font)Resources.Load("Fonts/comic", typeof(Font));
+		myButtonStyle.font=myFont;
 		
 		
 		
@@ -578,7 +578,7 @@ public class free_mode_controller : MonoBehaviour {
 		if(menu2_3)
 		{			
 			
-			kkk="Loading...";
+			message_text="Loading...";
 			myButtonStyle.normal.textColor = Color.red;
 			myButtonStyle.hover.textColor = Color.red;
 		}
@@ -588,7 +588,7 @@ public class free_mode_controller : MonoBehaviour {
 		GUI.Box(new Rect(0,scale_height(10),Screen.width,Screen.height),string.Empty,myButtonStyle);
 		GUI.Box(new Rect(0,scale_height(10),Screen.width,Screen.height),string.Empty,myButtonStyle);
 		GUI.Box(new Rect(0,scale_height(10),Screen.width,Screen.height),string.Empty,myButtonStyle);
-		GUI.Box(new Rect(0,scale_height(10),Screen.width,Screen.height),kkk,myButtonStyle);
+		GUI.Box(new Rect(0,scale_height(10),Screen.width,Screen.height),message_text,myButtonStyle);
 		
 		
 		
@@ -664,9 +664,9 @@ public class free_mode_controller : MonoBehaviour {
 			GUI.backgroundColor=Color.red;
 			// The best-time boxes are not in key order: the first tile shows timeLeft2 and the
 			// second shows timeLeft1.
-			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+tt2+string.Empty, myButtonStyle);
-			GUI.Box(new Rect(Screen.width/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+tt1+string.Empty, myButtonStyle);
-			GUI.Box(new Rect(Screen.width*2/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+tt3+string.Empty, myButtonStyle);
+			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result2+string.Empty, myButtonStyle);
+			GUI.Box(new Rect(Screen.width/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result1+string.Empty, myButtonStyle);
+			GUI.Box(new Rect(Screen.width*2/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result3+string.Empty, myButtonStyle);
 			free_mode2.fontSize=scale_widht(38);
 		}
 		else if(page_number==2)
@@ -712,9 +712,9 @@ public class free_mode_controller : MonoBehaviour {
 			myButtonStyle.normal.textColor = Color.white;
 			myButtonStyle.hover.textColor = Color.white;
 			GUI.backgroundColor=Color.red;
-			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+tt4+string.Empty, myButtonStyle);
-			GUI.Box(new Rect(Screen.width/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+tt5+string.Empty, myButtonStyle);
-			GUI.Box(new Rect(Screen.width*2/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+tt6+string.Empty, myButtonStyle);
+			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result4+string.Empty, myButtonStyle);
+			GUI.Box(new Rect(Screen.width/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result5+string.Empty, myButtonStyle);
+			GUI.Box(new Rect(Screen.width*2/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result6+string.Empty, myButtonStyle);
 			
 			
 		}
@@ -768,7 +768,7 @@ public class free_mode_controller : MonoBehaviour {
 			myButtonStyle.normal.textColor = Color.white;
 			myButtonStyle.hover.textColor = Color.white;
 			GUI.backgroundColor=Color.red;
-			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+tt7+string.Empty, myButtonStyle);
+			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result7+string.Empty, myButtonStyle);
 			GUI.Box(new Rect(Screen.width/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n-", myButtonStyle);
 			GUI.Box(new Rect(Screen.width*2/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\nAlways best!", myButtonStyle);
 			free_mode2.fontSize=scale_widht(38);
@@ -777,21 +777,21 @@ public class free_mode_controller : MonoBehaviour {
 		
 		
 		
-		string sy=string.Empty;
-		float  xx=10;
+		string next=string.Empty;
+		float  x=10;
 		
 		if (page_number==1) 
 		{
-			sy="NEXT";xx=Screen.width-scale_widht(220);
+			next="NEXT";x=Screen.width-scale_widht(220);
 		}
 		
 		if (page_number==2) 
 		{
-			sy="NEXT";xx=Screen.width-scale_widht(220);
+			next="NEXT";x=Screen.width-scale_widht(220);
 		}
 		if (page_number==3) 
 		{
-			sy="NEXT";xx=Screen.width-scale_widht(220);
+			next="NEXT";x=Screen.width-scale_widht(220);
 		}
 		
 		
@@ -806,7 +806,7 @@ public class free_mode_controller : MonoBehaviour {
 		
 		// NEXT is hidden on page 3, so the page 3 to 1 branch is never reached. Pages move
 		// linearly from 1 to 3.
-		if(page_number!=3 && GUI.Button(new Rect(xx,scale_height(10),scale_widht(220),scale_height(60)),sy, free_mode2)) 
+		if(page_number!=3 && GUI.Button(new Rect(x,scale_height(10),scale_widht(220),scale_height(60)),next, free_mode2)) 
 		{
 			if (page_number==1) 
 			{
