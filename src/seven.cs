@@ -378,18 +378,18 @@ public class seven : MonoBehaviour
         int EDIT_WINDOW_HEIGHT = scale_height(340);
         float posX = (Screen.width - EDIT_WINDOW_WIDTH) / 2f;
         float posY = (Screen.height - EDIT_WINDOW_HEIGHT) / 1;
-        string pl1 = string.Empty;
-        string pl0 = string.Empty;
-        string pl5 = string.Empty;
-        pl1 = "Accept challenge!";
-        pl0 = "Drive&Park";
-        pl5 = "Reverse parking";
+        string accept_text = string.Empty;
+        string task_text = string.Empty;
+        string level_name = string.Empty;
+        accept_text = "Accept challenge!";
+        task_text = "Drive&Park";
+        level_name = "Reverse parking";
         GUI.BeginGroup(new Rect(posX, 0, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT));
         buttonStyle.fontSize = scale_widht(36);
         GUI.Box(new Rect(0, scale_height(5), EDIT_WINDOW_WIDTH, scale_height(50)), string.Empty, buttonStyle);
           
         GUI.Box(new Rect(0, scale_height(5), EDIT_WINDOW_WIDTH, scale_height(50)), string.Empty, buttonStyle);
-        GUI.Box(new Rect(0, scale_height(5), EDIT_WINDOW_WIDTH, scale_height(50)), pl0, buttonStyle);
+        GUI.Box(new Rect(0, scale_height(5), EDIT_WINDOW_WIDTH, scale_height(50)), task_text, buttonStyle);
         buttonStyle.normal.textColor = Color.green;
         buttonStyle.hover.textColor = Color.green;
         buttonStyle.fontSize = scale_widht(55);
@@ -397,8 +397,8 @@ public class seven : MonoBehaviour
         // Each button is drawn after a Box with the same rect and style, which paints a second
         // layer behind the clickable button.
         GUI.BeginGroup(new Rect(posX, posY, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT));
-        GUI.Box(new Rect(scale_widht(10), scale_height(80), EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), pl1, buttonStyle);
-        if (GUI.Button(new Rect(scale_widht(10), scale_height(80), EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), pl1, buttonStyle))
+        GUI.Box(new Rect(scale_widht(10), scale_height(80), EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), accept_text, buttonStyle);
+        if (GUI.Button(new Rect(scale_widht(10), scale_height(80), EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), accept_text, buttonStyle))
         {
             // inicialize also sets menu_level to 2. Setting it first means the level is already in
             // the driving state before the reset runs.
@@ -443,15 +443,15 @@ public class seven : MonoBehaviour
     /// </summary>
     void show_main_menu()
     {
-        string l1 = "-";
-        string l2 = "-";
-        string l3 = "-";
-        string l4 = "-";
-        string f1 = "-";
-        string f2 = "-";
-        string f3 = "-";
+        string result1 = "-";
+        string result2 = "-";
+        string result3 = "-";
+        string result4 = "-";
+        string result5 = "-";
+        string result6 = "-";
+        string result7 = "-";
 
-        string price = "Choose the level:";
+        string message_text = "Choose the level:";
 
         // PlayerPrefs.GetInt returns 0 for a missing key, so 0 also means no best time has been
         // saved yet.
@@ -460,7 +460,7 @@ public class seven : MonoBehaviour
         }
         else
         {
-            l1 = PlayerPrefs.GetInt("timeLeft1") + "s";
+            result1 = PlayerPrefs.GetInt("timeLeft1") + "s";
         }
         if (PlayerPrefs.GetInt("timeLeft2") == 0)
         {
@@ -468,7 +468,7 @@ public class seven : MonoBehaviour
         }
         else
         {
-            l2 = PlayerPrefs.GetInt("timeLeft2") + "s";
+            result2 = PlayerPrefs.GetInt("timeLeft2") + "s";
         }
         if (PlayerPrefs.GetInt("timeLeft3") == 0)
         {
@@ -476,7 +476,7 @@ public class seven : MonoBehaviour
         }
         else
         {
-            l3 = PlayerPrefs.GetInt("timeLeft3") + "s";
+            result3 = PlayerPrefs.GetInt("timeLeft3") + "s";
         }
 
         if (PlayerPrefs.GetInt("timeLeft4") == 0)
@@ -485,7 +485,7 @@ public class seven : MonoBehaviour
         }
         else
         {
-            l4 = PlayerPrefs.GetInt("timeLeft4") + "s";
+            result4 = PlayerPrefs.GetInt("timeLeft4") + "s";
         }
 
         if (PlayerPrefs.GetInt("timeLeft5") == 0)
@@ -494,7 +494,7 @@ public class seven : MonoBehaviour
         }
         else
         {
-            f1 = PlayerPrefs.GetInt("timeLeft5") + "s";
+            result5 = PlayerPrefs.GetInt("timeLeft5") + "s";
         }
 
         if (PlayerPrefs.GetInt("timeLeft6") == 0)
@@ -503,7 +503,7 @@ public class seven : MonoBehaviour
         }
         else
         {
-            f2 = PlayerPrefs.GetInt("timeLeft6") + "s";
+            result6 = PlayerPrefs.GetInt("timeLeft6") + "s";
         }
 
         if (PlayerPrefs.GetInt("timeLeft7") == 0)
@@ -512,7 +512,7 @@ public class seven : MonoBehaviour
         }
         else
         {
-            f3 = PlayerPrefs.GetInt("timeLeft7") + "s";
+            result7 = PlayerPrefs.GetInt("timeLeft7") + "s";
         }
     
         GUIStyle buttonStyle2 = new GUIStyle(GUI.skin.button);
@@ -528,7 +528,7 @@ public class seven : MonoBehaviour
           // the new scene replaces this object.
           if (menu2_3)
           {
-              price = "Loading...";
+              message_text = "Loading...";
               buttonStyle2.normal.textColor = Color.red;
               buttonStyle2.hover.textColor = Color.red;
           }
@@ -539,7 +539,7 @@ public class seven : MonoBehaviour
         GUI.Box(new Rect(0, scale_height(10), Screen.width, Screen.height), string.Empty, buttonStyle2);
         GUI.Box(new Rect(0, scale_height(10), Screen.width, Screen.height), string.Empty, buttonStyle2);
         GUI.Box(new Rect(0, scale_height(10), Screen.width, Screen.height), string.Empty, buttonStyle2);
-        GUI.Box(new Rect(0, scale_height(10), Screen.width, Screen.height), price, buttonStyle2);
+        GUI.Box(new Rect(0, scale_height(10), Screen.width, Screen.height), message_text, buttonStyle2);
 
         buttonStyle2.fontSize = scale_widht(36);
         buttonStyle2.normal.textColor = Color.white;
@@ -613,9 +613,9 @@ public class seven : MonoBehaviour
             GUI.backgroundColor = Color.red;
             // The best-time labels are in a different order from the tiles: the first tile shows
             // timeLeft2 and the second shows timeLeft1.
-            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + l2 + string.Empty, buttonStyle2);
-            GUI.Box(new Rect(Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + l1 + string.Empty, buttonStyle2);
-            GUI.Box(new Rect(2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + l3 + string.Empty, buttonStyle2);
+            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result2 + string.Empty, buttonStyle2);
+            GUI.Box(new Rect(Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result1 + string.Empty, buttonStyle2);
+            GUI.Box(new Rect(2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result3 + string.Empty, buttonStyle2);
             free_mode2.fontSize = scale_widht(38);
 
         }
@@ -657,9 +657,9 @@ public class seven : MonoBehaviour
             buttonStyle2.normal.textColor = Color.white;
             buttonStyle2.hover.textColor = Color.white;
             GUI.backgroundColor = Color.red;
-            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + l4 + string.Empty, buttonStyle2);
-            GUI.Box(new Rect(Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + f1 + string.Empty, buttonStyle2);
-            GUI.Box(new Rect(2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + f2 + string.Empty, buttonStyle2);
+            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result4 + string.Empty, buttonStyle2);
+            GUI.Box(new Rect(Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result5 + string.Empty, buttonStyle2);
+            GUI.Box(new Rect(2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result6 + string.Empty, buttonStyle2);
         }
         else if (page_number == 3)
         {
@@ -706,28 +706,28 @@ public class seven : MonoBehaviour
             GUI.backgroundColor = Color.red;
             // This one width uses a raw 10 instead of scale_widht(10), so its gap does not scale
             // with the screen.
-            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height(80)), "Your best:\n" + f3 + string.Empty, buttonStyle2);
+            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height(80)), "Your best:\n" + result7 + string.Empty, buttonStyle2);
             GUI.Box(new Rect(Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n-", buttonStyle2);
             GUI.Box(new Rect(2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\nAlways best!", buttonStyle2);
             free_mode2.fontSize = scale_widht(38);
         }
-        string text = string.Empty;
-        float posX = 10;
+        string next = string.Empty;
+        float x = 10;
         if (page_number == 1)
         {
-            text = "NEXT";
-            posX = Screen.width - scale_widht(220);
+            next = "NEXT";
+            x = Screen.width - scale_widht(220);
         }
 
         if (page_number == 2)
         {
-            text = "NEXT";
-            posX = Screen.width - scale_widht(220);
+            next = "NEXT";
+            x = Screen.width - scale_widht(220);
         }
         if (page_number == 3)
         {
-            text = "NEXT";
-            posX = Screen.width - scale_widht(220);
+            next = "NEXT";
+            x = Screen.width - scale_widht(220);
         }
 
         free_mode2.fontSize = scale_widht(38);
@@ -737,7 +737,7 @@ public class seven : MonoBehaviour
         // runs.
         if (page_number != 3)
         {
-            if (GUI.Button(new Rect(posX, scale_height(10), scale_widht(220), scale_height(60)), text, free_mode2))
+            if (GUI.Button(new Rect(x, scale_height(10), scale_widht(220), scale_height(60)), next, free_mode2))
             {
                 if (page_number == 1)
                 {
@@ -938,16 +938,16 @@ public class seven : MonoBehaviour
             ShowInterstitial();
             ad_showed = false;
         }
-        string pl1;
-        string pl2;
-        string pl3;
-        string pl4;
-        string pl0 = string.Empty;
+        string replay_text;
+        string resume_text;
+        string other_levels_text;
+        string exit_text;
+        string new_message_text = string.Empty;
 
-        pl1 = "Replay";
-        pl2 = "Resume";
-        pl3 = "Other Levels";
-        pl4 = "Exit";
+        replay_text = "Replay";
+        resume_text = "Resume";
+        other_levels_text = "Other Levels";
+        exit_text = "Exit";
         GUIStyle buttonStyle = new GUIStyle(GUI.skin.button);
         buttonStyle.fontSize = scale_widht(20);
         buttonStyle.normal.textColor = Color.green;
@@ -975,20 +975,20 @@ public class seven : MonoBehaviour
             if (PlayerPrefs.GetInt("timeLeft7") == 0)
             {
                 result_final = Mathf.RoundToInt(GameTime - timeLeft);
-                pl0 = "You have done it in " + Mathf.RoundToInt(GameTime - timeLeft) + "s";
+                new_message_text = "You have done it in " + Mathf.RoundToInt(GameTime - timeLeft) + "s";
                 // The time is only marked pending here. It is written to PlayerPrefs when the
                 // player leaves, exits or starts a new run.
                 update_result = true;
             }
             else if (PlayerPrefs.GetInt("timeLeft7") > Mathf.RoundToInt(GameTime - timeLeft))
             {
-                pl0 = "You have done it faster! \n Your new time is " + Mathf.RoundToInt(GameTime - timeLeft) + "s";
+                new_message_text = "You have done it faster! \n Your new time is " + Mathf.RoundToInt(GameTime - timeLeft) + "s";
                 update_result = true;
                 result_final = Mathf.RoundToInt(GameTime - timeLeft);
             }
             else if (PlayerPrefs.GetInt("timeLeft7") <= Mathf.RoundToInt(GameTime - timeLeft))
             {
-                pl0 = "You have done it in " + Mathf.RoundToInt(GameTime - timeLeft) + "s" + "\n Your best result is  " + PlayerPrefs.GetInt("timeLeft7") + "s";
+                new_message_text = "You have done it in " + Mathf.RoundToInt(GameTime - timeLeft) + "s" + "\n Your best result is  " + PlayerPrefs.GetInt("timeLeft7") + "s";
 
             }
         }
@@ -1023,7 +1023,7 @@ public class seven : MonoBehaviour
             {
                 buttonStyle.normal.textColor = Color.red;
                 buttonStyle.hover.textColor = Color.red;
-                pl0 = "Car Damaged";
+                new_message_text = "Car Damaged";
             }
             // If the car is damaged and the time runs out together, the time-out text wins because
             // it is assigned last. "Loading..." overrides both.
@@ -1031,7 +1031,7 @@ public class seven : MonoBehaviour
             {
                 buttonStyle.normal.textColor = Color.red;
                 buttonStyle.hover.textColor = Color.red;
-                pl0 = "Time is Over";
+                new_message_text = "Time is Over";
             }
             if (isWin)
             {
@@ -1039,15 +1039,15 @@ public class seven : MonoBehaviour
             }
             if (load)
             {
-                pl0 = "Loading...";
+                new_message_text = "Loading...";
             }
-            GUI.Box(new Rect(0, 0, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT), pl0, buttonStyle);
+            GUI.Box(new Rect(0, 0, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT), new_message_text, buttonStyle);
             if (isWin == false)
             {
                 buttonStyle.fontSize = scale_widht(60);
                 buttonStyle.normal.textColor = Color.green;
                 buttonStyle.hover.textColor = Color.white;
-                if (GUI.Button(new Rect(scale_widht(10), scale_height(70) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(90)), pl1, buttonStyle))
+                if (GUI.Button(new Rect(scale_widht(10), scale_height(70) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(90)), replay_text, buttonStyle))
                 {
                     AudioListener.volume = 1;
                     AudioListener.pause = false;
@@ -1058,7 +1058,7 @@ public class seven : MonoBehaviour
                 buttonStyle.fontSize = scale_widht(50);
                 buttonStyle.normal.textColor = Color.white;
                 buttonStyle.hover.textColor = Color.white;
-                if (GUI.Button(new Rect(scale_widht(10), scale_height(180) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), pl3, buttonStyle))
+                if (GUI.Button(new Rect(scale_widht(10), scale_height(180) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), other_levels_text, buttonStyle))
                 {
                     appodeal_show.hide_banner = true;
                     ApplicationModel.menu_level = 4;
@@ -1100,7 +1100,7 @@ public class seven : MonoBehaviour
 
                 }
                 buttonStyle.normal.textColor = Color.white;
-                if (GUI.Button(new Rect(scale_widht(10), scale_height(170) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), pl1, buttonStyle))
+                if (GUI.Button(new Rect(scale_widht(10), scale_height(170) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), replay_text, buttonStyle))
                 {
                     appodeal_show.hide_banner = true;
                     AudioListener.volume = 1;
@@ -1130,7 +1130,7 @@ public class seven : MonoBehaviour
         else
         {
             buttonStyle.fontSize = scale_widht(65);
-            if (GUI.Button(new Rect(scale_widht(10), 0 + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(90)), pl2, buttonStyle))
+            if (GUI.Button(new Rect(scale_widht(10), 0 + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(90)), resume_text, buttonStyle))
             {
 
                 AudioListener.volume = 1;
@@ -1144,7 +1144,7 @@ public class seven : MonoBehaviour
             buttonStyle.fontSize = scale_widht(50);
             buttonStyle.normal.textColor = Color.white;
             buttonStyle.hover.textColor = Color.white;
-            if (GUI.Button(new Rect(scale_widht(10), scale_height(110) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(70)), pl3, buttonStyle))
+            if (GUI.Button(new Rect(scale_widht(10), scale_height(110) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(70)), other_levels_text, buttonStyle))
             {
                 appodeal_show.hide_banner = true;
                 Time.timeScale = 1;
@@ -1158,7 +1158,7 @@ public class seven : MonoBehaviour
 
             }
             // Exit is narrower than the other buttons: 110 units are cut from each side.
-            if (GUI.Button(new Rect(scale_widht(10) + scale_widht(110), scale_height(200) + add_y, EDIT_WINDOW_WIDTH - scale_widht(220), scale_height(70)), pl4, buttonStyle))
+            if (GUI.Button(new Rect(scale_widht(10) + scale_widht(110), scale_height(200) + add_y, EDIT_WINDOW_WIDTH - scale_widht(220), scale_height(70)), exit_text, buttonStyle))
             {appodeal_show.hide_banner = true;
                 if (update_result)
                 {
