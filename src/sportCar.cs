@@ -399,13 +399,13 @@ public class sportCar : MonoBehaviour {
 		// border.
 		float y = (Screen.height- h) / 1;
 		
-		string levels2 ;
-		string levels ;
-		string new_level_text;
+		string accept_text ;
+		string task_text ;
+		string level_name;
 		
-		levels2 = "Accept challenge!";
-		levels = "Sport Car parking";
-		new_level_text = "Reverse parking";			
+		accept_text = "Accept challenge!";
+		task_text = "Sport Car parking";
+		level_name = "Reverse parking";			
 		
 		GUI.BeginGroup (new Rect (x, 0, w, h));
 			
@@ -422,7 +422,7 @@ public class sportCar : MonoBehaviour {
 			
 			
 			
-			GUI.Box (new Rect (0, scale_height(5), w, scale_height(60)), levels, style);
+			GUI.Box (new Rect (0, scale_height(5), w, scale_height(60)), task_text, style);
 		
 			
 		
@@ -440,9 +440,9 @@ public class sportCar : MonoBehaviour {
 		GUI.BeginGroup (new Rect (x, y, w, h));
 		
 		
-		GUI.Box (new Rect (scale_widht(10), scale_height(80), w - scale_widht(20), scale_height(80)), levels2, style);	
+		GUI.Box (new Rect (scale_widht(10), scale_height(80), w - scale_widht(20), scale_height(80)), accept_text, style);	
 		
-		if (GUI.Button (new Rect (scale_widht(10), scale_height(80), w -scale_widht(20) , scale_height(80)), levels2, style)) {
+		if (GUI.Button (new Rect (scale_widht(10), scale_height(80), w -scale_widht(20) , scale_height(80)), accept_text, style)) {
 			ApplicationModel.menu_level = 2;
 			
 			inicialize();
@@ -508,15 +508,15 @@ public class sportCar : MonoBehaviour {
 	/// </summary>
 	void show_main_menu(){
 		
-		string a1, a2, a3,a4, a5,a6,a7;
+		string result1, result2, result3,result4, result5,result6,result7;
 		
-		a1 = "-";
-		a2 = "-";
-		a3 = "-";
-		a4 = "-";
-		a5 = "-";
-		a6 = "-";
-		a7 = "-";
+		result1 = "-";
+		result2 = "-";
+		result3 = "-";
+		result4 = "-";
+		result5 = "-";
+		result6 = "-";
+		result7 = "-";
 		
 		
 		string message_text ;
@@ -528,7 +528,7 @@ public class sportCar : MonoBehaviour {
 			
 		} else {
 			
-			a1 = "" + PlayerPrefs.GetInt ("timeLeft1") + "s";
+			result1 = "" + PlayerPrefs.GetInt ("timeLeft1") + "s";
 		}
 		
 		
@@ -537,7 +537,7 @@ public class sportCar : MonoBehaviour {
 			
 		} else {
 			
-			a2 = "" + PlayerPrefs.GetInt ("timeLeft2") + "s";
+			result2 = "" + PlayerPrefs.GetInt ("timeLeft2") + "s";
 		}
 		
 		if (PlayerPrefs.GetInt ("timeLeft3") == 0) {
@@ -545,7 +545,7 @@ public class sportCar : MonoBehaviour {
 			
 		} else {
 			
-			a3 = "" + PlayerPrefs.GetInt ("timeLeft3") + "s";
+			result3 = "" + PlayerPrefs.GetInt ("timeLeft3") + "s";
 		}
 		
 		if (PlayerPrefs.GetInt ("timeLeft4") == 0) {
@@ -553,7 +553,7 @@ public class sportCar : MonoBehaviour {
 			
 		} else {
 			
-			a4 = "" + PlayerPrefs.GetInt ("timeLeft4") + "s";
+			result4 = "" + PlayerPrefs.GetInt ("timeLeft4") + "s";
 		}
 		
 		if (PlayerPrefs.GetInt ("timeLeft5") == 0) {
@@ -561,7 +561,7 @@ public class sportCar : MonoBehaviour {
 			
 		} else {
 			
-			a5 = "" + PlayerPrefs.GetInt ("timeLeft5") + "s";
+			result5 = "" + PlayerPrefs.GetInt ("timeLeft5") + "s";
 		}
 		
 		if (PlayerPrefs.GetInt ("timeLeft6") == 0) {
@@ -569,7 +569,7 @@ public class sportCar : MonoBehaviour {
 			
 		} else {
 			
-			a6 = "" + PlayerPrefs.GetInt ("timeLeft6") + "s";
+			result6 = "" + PlayerPrefs.GetInt ("timeLeft6") + "s";
 		}
 		
 		if (PlayerPrefs.GetInt ("timeLeft7") == 0) {
@@ -577,7 +577,7 @@ public class sportCar : MonoBehaviour {
 			
 		} else {
 			
-			a7 = "" + PlayerPrefs.GetInt ("timeLeft7") + "s";
+			result7 = "" + PlayerPrefs.GetInt ("timeLeft7") + "s";
 		}
 		
 		
@@ -704,11 +704,11 @@ public class sportCar : MonoBehaviour {
 			
 			// The first two best-time labels are swapped: the first column shows timeLeft2 and the
 			// second shows timeLeft1.
-			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" +a2+string.Empty, style);	
+			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" +result2+string.Empty, style);	
 			
-			GUI.Box (new Rect (Screen.width / 3 +scale_widht(5) , Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ a1+string.Empty, style);
+			GUI.Box (new Rect (Screen.width / 3 +scale_widht(5) , Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ result1+string.Empty, style);
 			
-			GUI.Box (new Rect (2 *Screen.width / 3 +  scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ a3+string.Empty, style);
+			GUI.Box (new Rect (2 *Screen.width / 3 +  scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ result3+string.Empty, style);
 			
 			free_mode2.fontSize = scale_widht(38);
 			
@@ -786,11 +786,11 @@ public class sportCar : MonoBehaviour {
 			
 			
 			
-			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" +a4+string.Empty, style);	
+			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" +result4+string.Empty, style);	
 			
-			GUI.Box (new Rect (Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + a5+string.Empty, style);
+			GUI.Box (new Rect (Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result5+string.Empty, style);
 			
-			GUI.Box (new Rect (2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ a6+string.Empty, style);
+			GUI.Box (new Rect (2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ result6+string.Empty, style);
 			
 		} else if (page_number == 3) {
 			
@@ -858,7 +858,7 @@ public class sportCar : MonoBehaviour {
 			
 			
 			
-			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height(80)), "Your best:\n" + a7+string.Empty, style);	
+			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height(80)), "Your best:\n" + result7+string.Empty, style);	
 			
 			GUI.Box (new Rect (Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n-" , style);
 			
@@ -870,20 +870,20 @@ public class sportCar : MonoBehaviour {
 
 
 
-		string text="";
-		float bback = 10;
+		string next="";
+		float x = 10;
 		if (page_number == 1) {
-			text="NEXT";
+			next="NEXT";
 			
-			bback=Screen.width -scale_widht(220); 
+			x=Screen.width -scale_widht(220); 
 		}
 		if (page_number == 2) {
-			text="NEXT";
-			bback=Screen.width -scale_widht(220); 
+			next="NEXT";
+			x=Screen.width -scale_widht(220); 
 		}
 		if (page_number == 3) {
-			text="NEXT";
-			bback=Screen.width -scale_widht(220); 
+			next="NEXT";
+			x=Screen.width -scale_widht(220); 
 		}
 		
 		
@@ -900,7 +900,7 @@ public class sportCar : MonoBehaviour {
 			
 	
 			
-			if ( GUI.Button (new Rect (bback, scale_height(10), scale_widht(220), scale_height(60)),text, free_mode2)) {//next page button
+			if ( GUI.Button (new Rect (x, scale_height(10), scale_widht(220), scale_height(60)),next, free_mode2)) {//next page button
 				
 				
 				if (page_number == 1) {
@@ -970,16 +970,16 @@ public class sportCar : MonoBehaviour {
 		mini = (GameObject)Instantiate (Resources.Load ("Mini Cooper"));
 		Destroy (mini.transform.FindChild ("body").gameObject);
 		
-		GameObject b11,b22,b33,b44;
+		GameObject wheel_front_left,wheel_front_right,wheel_rear_right,wheel_rear_left;
 		GameObject new_body = null;
 		
 		GameObject wheelcolliders = mini.transform.FindChild ("Wheels").gameObject;
 		
 		
-		b11= wheelcolliders.transform.FindChild ("WheelFL").gameObject;
-		b22= wheelcolliders.transform.FindChild ("WheelFR").gameObject;
-		b33= wheelcolliders.transform.FindChild ("WheelRR").gameObject;
-		b44= wheelcolliders.transform.FindChild ("WheelRL").gameObject;
+		wheel_front_left= wheelcolliders.transform.FindChild ("WheelFL").gameObject;
+		wheel_front_right= wheelcolliders.transform.FindChild ("WheelFR").gameObject;
+		wheel_rear_right= wheelcolliders.transform.FindChild ("WheelRR").gameObject;
+		wheel_rear_left= wheelcolliders.transform.FindChild ("WheelRL").gameObject;
 		
 		
 		
@@ -992,19 +992,19 @@ public class sportCar : MonoBehaviour {
 			
 			new_body.transform.localPosition = new Vector3 (-0.03f, -0.9563f, -0.732f);
 			wheelcolliders.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);
-			b33.transform.localPosition = new Vector3 (0.74f, -0.27f, -1.681f);
-			b44.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.681f);
+			wheel_rear_right.transform.localPosition = new Vector3 (0.74f, -0.27f, -1.681f);
+			wheel_rear_left.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.681f);
 			
 			
-			b11.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
-			b22.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
+			wheel_front_left.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
+			wheel_front_right.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
 			
-			b33.transform.GetComponent<Wheel>().radius = 0.4f;
-			b44.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 			
-			b11.transform.GetComponent<Wheel>().radius = 0.4f;
-			b22.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 		}
 		
@@ -1017,19 +1017,19 @@ public class sportCar : MonoBehaviour {
 			
 			new_body.transform.localPosition = new Vector3 (-0.025f, -0.863f, -0.482f);
 			wheelcolliders.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);
-			b33.transform.localPosition = new Vector3 (0.74f, -0.27f, -1.681f);
-			b44.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.681f);
+			wheel_rear_right.transform.localPosition = new Vector3 (0.74f, -0.27f, -1.681f);
+			wheel_rear_left.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.681f);
 			
 			
-			b11.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
-			b22.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
+			wheel_front_left.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
+			wheel_front_right.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
 			
-			b33.transform.GetComponent<Wheel>().radius = 0.4f;
-			b44.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 			
-			b11.transform.GetComponent<Wheel>().radius = 0.4f;
-			b22.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 		}
 		
@@ -1044,19 +1044,19 @@ public class sportCar : MonoBehaviour {
 			
 			new_body.transform.localPosition = new Vector3 (-0.09f, -0.963F, -0.482f);
 			wheelcolliders.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);
-			b33.transform.localPosition = new Vector3 (0.73f, -0.27f, -1.761f);
-			b44.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.751f);
+			wheel_rear_right.transform.localPosition = new Vector3 (0.73f, -0.27f, -1.761f);
+			wheel_rear_left.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.751f);
 			
 			
-			b11.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
-			b22.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
+			wheel_front_left.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
+			wheel_front_right.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
 			
-			b33.transform.GetComponent<Wheel>().radius = 0.4f;
-			b44.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 			
-			b11.transform.GetComponent<Wheel>().radius = 0.4f;
-			b22.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 		}
 		
@@ -1072,18 +1072,18 @@ public class sportCar : MonoBehaviour {
 			
 			new_body.transform.localPosition = new Vector3 (-0.098f, -0.803f, -1.202f);
 			wheelcolliders.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);
-			b33.transform.localPosition = new Vector3 (0.74f, -0.27f, -1.681f);
-			b44.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.681f);
+			wheel_rear_right.transform.localPosition = new Vector3 (0.74f, -0.27f, -1.681f);
+			wheel_rear_left.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.681f);
 			
 			
-			b11.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
-			b22.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
+			wheel_front_left.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
+			wheel_front_right.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
 			
-			b33.transform.GetComponent<Wheel>().radius = 0.4f;
-			b44.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
 			
-			b11.transform.GetComponent<Wheel>().radius = 0.4f;
-			b22.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 			
 		}
@@ -1098,19 +1098,19 @@ public class sportCar : MonoBehaviour {
 			
 			new_body.transform.localPosition = new Vector3 (-1.788f, -0.877f, -0.359f);
 			wheelcolliders.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);
-			b33.transform.localPosition = new Vector3 (0.74f, -0.27f, -1.681f);
-			b44.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.681f);
+			wheel_rear_right.transform.localPosition = new Vector3 (0.74f, -0.27f, -1.681f);
+			wheel_rear_left.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.681f);
 			
 			
-			b11.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
-			b22.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
+			wheel_front_left.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
+			wheel_front_right.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
 			
-			b33.transform.GetComponent<Wheel>().radius = 0.4f;
-			b44.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 			
-			b11.transform.GetComponent<Wheel>().radius = 0.4f;
-			b22.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 		}
 		
@@ -1125,19 +1125,19 @@ public class sportCar : MonoBehaviour {
 			
 			new_body.transform.localPosition = new Vector3 (-0.09f, -0.02f, -0.45f);
 			wheelcolliders.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);
-			b33.transform.localPosition = new Vector3 (0.74f, -0.27f, -1.681f);
-			b44.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.681f);
+			wheel_rear_right.transform.localPosition = new Vector3 (0.74f, -0.27f, -1.681f);
+			wheel_rear_left.transform.localPosition = new Vector3 (-0.849f, -0.27f, -1.681f);
 			
 			
-			b11.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
-			b22.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
+			wheel_front_left.transform.localPosition = new Vector3 (-0.85f, -0.27f, 1.135f);
+			wheel_front_right.transform.localPosition = new Vector3 (0.7f, -0.27f, 1.135f);
 			
-			b33.transform.GetComponent<Wheel>().radius = 0.4f;
-			b44.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 			
-			b11.transform.GetComponent<Wheel>().radius = 0.4f;
-			b22.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 		}
 		
@@ -1157,19 +1157,19 @@ public class sportCar : MonoBehaviour {
 			new_body.transform.localPosition = new Vector3 (-0.18f, -1.03f, -0.44f);
 			new_body.transform.localEulerAngles = new Vector3 (0, 90, 0);
 			wheelcolliders.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);
-			b33.transform.localPosition = new Vector3 (0.6f, -0.29f, -3.118f);
-			b44.transform.localPosition = new Vector3 (-0.939f, -0.29f, -3.123f);
+			wheel_rear_right.transform.localPosition = new Vector3 (0.6f, -0.29f, -3.118f);
+			wheel_rear_left.transform.localPosition = new Vector3 (-0.939f, -0.29f, -3.123f);
 			
 			
-			b11.transform.localPosition = new Vector3 (-0.916f, -0.308f, 2.585f);
-			b22.transform.localPosition = new Vector3 (0.634f, -0.308f, 2.585f);
+			wheel_front_left.transform.localPosition = new Vector3 (-0.916f, -0.308f, 2.585f);
+			wheel_front_right.transform.localPosition = new Vector3 (0.634f, -0.308f, 2.585f);
 			
-			b33.transform.GetComponent<Wheel>().radius = 0.4f;
-			b44.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 			
-			b11.transform.GetComponent<Wheel>().radius = 0.4f;
-			b22.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+			wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
 			
 		}
 		
@@ -1535,7 +1535,7 @@ public class sportCar : MonoBehaviour {
 
 		string new_message_text="";
 		
-		string btn_agn = "Replay";
+		string replay_text = "Replay";
 		
 		GUIStyle btn_again_style;
 		
@@ -1553,7 +1553,7 @@ public class sportCar : MonoBehaviour {
 		int w = scale_widht(520);
 		int h = scale_height(420);
 		
-		int hh = scale_height(40);
+		int add_y = scale_height(40);
 		
 		
 		
@@ -1738,7 +1738,7 @@ public class sportCar : MonoBehaviour {
 				btn_again_style.normal.textColor = Color.green;
 				btn_again_style.hover.textColor = Color.white;	
 				
-				if (GUI.Button (new  Rect (scale_widht(10), scale_height(70) + hh, w-scale_widht(20), scale_height(90)),"Replay", btn_again_style)) {
+				if (GUI.Button (new  Rect (scale_widht(10), scale_height(70) + add_y, w-scale_widht(20), scale_height(90)),"Replay", btn_again_style)) {
 					
 					AudioListener.volume = 1;
 					AudioListener.pause = false;
@@ -1754,7 +1754,7 @@ public class sportCar : MonoBehaviour {
 				btn_again_style.hover.textColor = Color.white;	
 				
 				
-				if (GUI.Button (new  Rect (scale_widht(10), scale_height(180) + hh, w-scale_widht(20), scale_height(80)), "Other Levels", btn_again_style)) {
+				if (GUI.Button (new  Rect (scale_widht(10), scale_height(180) + add_y, w-scale_widht(20), scale_height(80)), "Other Levels", btn_again_style)) {
 					
 					
 					appodeal_show.hide_banner = true;
@@ -1813,7 +1813,7 @@ public class sportCar : MonoBehaviour {
 				
 				// Saves any staged best time before loading the next scene. Scene "5" leads to
 				// "6", and "6" leads to free mode with free_or_not set to 1.
-				if (GUI.Button (new  Rect (scale_widht(10), scale_height(70) + hh, w-scale_widht(20), scale_height(80)), "Next Level", btn_again_style)) {
+				if (GUI.Button (new  Rect (scale_widht(10), scale_height(70) + add_y, w-scale_widht(20), scale_height(80)), "Next Level", btn_again_style)) {
 					
 					Time.timeScale = 1;
 					ApplicationModel.menu_level = 1;
@@ -1863,7 +1863,7 @@ public class sportCar : MonoBehaviour {
 				
 				
 				
-				if (GUI.Button (new  Rect (scale_widht(10), scale_height(170) + hh, w-scale_widht(20), scale_height(80)),"Replay", btn_again_style)) {
+				if (GUI.Button (new  Rect (scale_widht(10), scale_height(170) + add_y, w-scale_widht(20), scale_height(80)),"Replay", btn_again_style)) {
 					
 					
 					appodeal_show.hide_banner = true;
@@ -1887,7 +1887,7 @@ public class sportCar : MonoBehaviour {
 				
 				
 				
-				if (GUI.Button (new  Rect (scale_widht(10), scale_height(270) + hh, w-scale_widht(20), scale_height(80)),"Other levels", btn_again_style)) {
+				if (GUI.Button (new  Rect (scale_widht(10), scale_height(270) + add_y, w-scale_widht(20), scale_height(80)),"Other levels", btn_again_style)) {
 					
 					appodeal_show.hide_banner = true;
 					
@@ -1929,7 +1929,7 @@ public class sportCar : MonoBehaviour {
 			
 			btn_again_style.fontSize = scale_widht(65);
 			
-			if (GUI.Button (new  Rect (scale_widht(10),  0 + hh, w-scale_widht(20), scale_height(90)), "Resume", btn_again_style)) {
+			if (GUI.Button (new  Rect (scale_widht(10),  0 + add_y, w-scale_widht(20), scale_height(90)), "Resume", btn_again_style)) {
 				
 				AudioListener.volume = 1;
 				
@@ -1956,7 +1956,7 @@ public class sportCar : MonoBehaviour {
 			
 			
 			
-			if (GUI.Button (new  Rect (scale_widht(10), scale_height(110) + hh ,  w-scale_widht(20), scale_height(70)), "Other Levels", btn_again_style)) {
+			if (GUI.Button (new  Rect (scale_widht(10), scale_height(110) + add_y ,  w-scale_widht(20), scale_height(70)), "Other Levels", btn_again_style)) {
 				
 
 				appodeal_show.hide_banner = true;
@@ -1992,7 +1992,7 @@ public class sportCar : MonoBehaviour {
 			
 			
 			
-			if (GUI.Button (new  Rect (scale_widht(10) + scale_widht(110), scale_height(200) + hh ,  w-scale_widht(220), scale_height(70)), "Exit", btn_again_style)) {
+			if (GUI.Button (new  Rect (scale_widht(10) + scale_widht(110), scale_height(200) + add_y ,  w-scale_widht(220), scale_height(70)), "Exit", btn_again_style)) {
 				
 				
 				appodeal_show.hide_banner = true;
