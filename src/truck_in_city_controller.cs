@@ -414,10 +414,10 @@ public class truck_in_city_controller : MonoBehaviour
         buttonStyle.fontSize = scale_widht(36);
         Font font = (Font)Resources.Load("Fonts/comic", typeof(Font));
         buttonStyle.font = font;
-        int input_with = scale_widht(420);
-        float bV_1 = (Screen.width - input_with)/2f;
+        int labelWidth = scale_widht(420);
+        float xLabel = (Screen.width - labelWidth)/2f;
         int input_height = scale_height(50);
-        float bV_2 = 0;
+        float yScore = 0;
         buttonStyle = new GUIStyle(GUI.skin.button);
         buttonStyle.fontSize = scale_widht(20);
         buttonStyle.normal.textColor = Color.green;
@@ -442,9 +442,9 @@ public class truck_in_city_controller : MonoBehaviour
             if (message != message2)
             {
                 buttonStyle.fontSize = scale_widht(35);
-                input_with = scale_widht(540);
-                bV_1 = (Screen.width - input_with) / 2f;
-                bV_2 = (Screen.height - input_height)/3f;
+                labelWidth = scale_widht(540);
+                xLabel = (Screen.width - labelWidth) / 2f;
+                yScore = (Screen.height - input_height)/3f;
                 // The large banner hides one second early. Once MessTime reaches 1 it closes and
                 // the text is marked as already shown.
                 if (MessTime <= 1)
@@ -458,21 +458,21 @@ public class truck_in_city_controller : MonoBehaviour
         buttonStyle.alignment = TextAnchor.UpperCenter;
         if (isImortantMessage == false)
         {
-            GUI.Box(new Rect(bV_1, bV_2, input_with, input_height), string.Empty, buttonStyle);
+            GUI.Box(new Rect(xLabel, yScore, labelWidth, input_height), string.Empty, buttonStyle);
         }
-        GUI.Box(new Rect(bV_1, bV_2, input_with, input_height), (message), buttonStyle);
+        GUI.Box(new Rect(xLabel, yScore, labelWidth, input_height), (message), buttonStyle);
    
         buttonStyle.normal.textColor = Color.red;
         buttonStyle.hover.textColor = Color.red;
         buttonStyle.fontSize = scale_widht(30);
-        bV_1 = (Screen.width - input_with) / 2f;
-        input_with = scale_widht(200);
-        bV_1 = (Screen.width - input_with)/2f;
+        xLabel = (Screen.width - labelWidth) / 2f;
+        labelWidth = scale_widht(200);
+        xLabel = (Screen.width - labelWidth)/2f;
 
-        GUI.Box(new Rect(scale_widht(90), scale_height(5), input_with, scale_height(50)), string.Empty, buttonStyle);
+        GUI.Box(new Rect(scale_widht(90), scale_height(5), labelWidth, scale_height(50)), string.Empty, buttonStyle);
         // Mathf.RoundToInt uses banker's rounding at .5, so the display can change by a second on
         // either side of an exact half.
-        GUI.Box(new Rect(scale_widht(90), scale_height(5), input_with, scale_height(50)), "Left:" + (Mathf.RoundToInt(timeLeft)) + " s", buttonStyle);
+        GUI.Box(new Rect(scale_widht(90), scale_height(5), labelWidth, scale_height(50)), "Left:" + (Mathf.RoundToInt(timeLeft)) + " s", buttonStyle);
         // This fires on every frame while 10 < timeLeft < 11, so the warning is re-armed for 3 s
         // across that whole second.
         if (timeLeft < 11 && timeLeft > 10)
@@ -553,7 +553,7 @@ public class truck_in_city_controller : MonoBehaviour
         myStyle.alignment = TextAnchor.UpperCenter;
         int input_widht = scale_widht(500);
         int input_height = scale_height(420);
-        int Y_space_ = scale_height(40);
+        int add_y = scale_height(40);
         message = "Park between Yellow and RED car";
         if (isWin == true)
         {
@@ -643,7 +643,7 @@ public class truck_in_city_controller : MonoBehaviour
                     myStyle.fontSize = scale_widht(60);
                     myStyle.normal.textColor = Color.green;
                     myStyle.hover.textColor = Color.white;
-                    if (GUI.Button(new Rect(scale_widht(10),scale_height(70)+Y_space_,input_widht-scale_widht(20),scale_height(90)),("Replay"), myStyle))
+                    if (GUI.Button(new Rect(scale_widht(10),scale_height(70)+add_y,input_widht-scale_widht(20),scale_height(90)),("Replay"), myStyle))
                     {
                         AudioListener.volume = 1;
                         AudioListener.pause = false;
@@ -653,7 +653,7 @@ public class truck_in_city_controller : MonoBehaviour
                     myStyle.fontSize = scale_widht(50);
                     myStyle.normal.textColor = Color.white;
                     myStyle.hover.textColor = Color.white;
-                    if (GUI.Button(new Rect(scale_widht(10),scale_height(180)+Y_space_,input_widht-scale_widht(20), scale_height(80)), "Other Levels", myStyle))
+                    if (GUI.Button(new Rect(scale_widht(10),scale_height(180)+add_y,input_widht-scale_widht(20), scale_height(80)), "Other Levels", myStyle))
                     {
                         appodeal_show.hide_banner = true;
                         Time.timeScale = 1;
@@ -671,7 +671,7 @@ public class truck_in_city_controller : MonoBehaviour
                     myStyle.hover.textColor = Color.white;
                     myStyle.alignment = TextAnchor.MiddleCenter;
                     myStyle.fontSize = scale_widht(50);
-                    if (GUI.Button(new Rect(scale_widht(10),scale_height(70)+Y_space_,input_widht-scale_widht(20), scale_height(80)), "Next Level", myStyle))
+                    if (GUI.Button(new Rect(scale_widht(10),scale_height(70)+add_y,input_widht-scale_widht(20), scale_height(80)), "Next Level", myStyle))
                     {
                         if (update_result == true)
                         {
@@ -691,7 +691,7 @@ public class truck_in_city_controller : MonoBehaviour
                         Application.LoadLevel("5");
                     }
                     myStyle.normal.textColor = Color.white;
-                    if (GUI.Button(new Rect(scale_widht(10),scale_height(170)+Y_space_,input_widht-scale_widht(20), scale_height(80)), "Replay", myStyle))
+                    if (GUI.Button(new Rect(scale_widht(10),scale_height(170)+add_y,input_widht-scale_widht(20), scale_height(80)), "Replay", myStyle))
                     {
                         appodeal_show.hide_banner = true;
                         AudioListener.volume = 1;
@@ -699,7 +699,7 @@ public class truck_in_city_controller : MonoBehaviour
                         inicialize();
                         
                     }
-                    if (GUI.Button(new Rect(scale_widht(10),scale_height(270)+Y_space_,input_widht-scale_widht(20), scale_height(80)), "Other levels", myStyle))
+                    if (GUI.Button(new Rect(scale_widht(10),scale_height(270)+add_y,input_widht-scale_widht(20), scale_height(80)), "Other levels", myStyle))
                     {
                         Time.timeScale = 1;
                         appodeal_show.hide_banner = true;
@@ -715,7 +715,7 @@ public class truck_in_city_controller : MonoBehaviour
             else
             {
                 myStyle.fontSize = scale_widht(65);
-                if (GUI.Button(new Rect(scale_widht(10),0+Y_space_,input_widht-scale_widht(20),scale_height(90)), "Resume", myStyle))
+                if (GUI.Button(new Rect(scale_widht(10),0+add_y,input_widht-scale_widht(20),scale_height(90)), "Resume", myStyle))
                 {
                     AudioListener.volume = 1;
                     AudioListener.pause = false;
@@ -726,7 +726,7 @@ public class truck_in_city_controller : MonoBehaviour
                 myStyle.fontSize = scale_widht(50);
                 myStyle.normal.textColor = Color.white;
                 myStyle.hover.textColor = Color.white;
-                if (GUI.Button(new Rect(scale_widht(10),scale_height(110)+Y_space_,input_widht-scale_widht(20), scale_height(70)), "Other Levels", myStyle))
+                if (GUI.Button(new Rect(scale_widht(10),scale_height(110)+add_y,input_widht-scale_widht(20), scale_height(70)), "Other Levels", myStyle))
                 {
                     Time.timeScale = 1;
                     appodeal_show.hide_banner = true;
@@ -739,7 +739,7 @@ public class truck_in_city_controller : MonoBehaviour
                     }
                 }
                 
-                if (GUI.Button(new Rect(scale_widht(10)+scale_widht(110),scale_height(200)+Y_space_,input_widht-scale_widht(220), scale_height(70)), "Exit", myStyle))
+                if (GUI.Button(new Rect(scale_widht(10)+scale_widht(110),scale_height(200)+add_y,input_widht-scale_widht(220), scale_height(70)), "Exit", myStyle))
                 {
                     appodeal_show.hide_banner = true;
                     if (update_result == true)
@@ -772,7 +772,7 @@ public class truck_in_city_controller : MonoBehaviour
         string result6 = "-";
         string result7 = "-";
 
-        var whenCompleteText3 = "Choose the level:";
+        string message_text = "Choose the level:";
 
         if (PlayerPrefs.GetInt("timeLeft1") != 0)
         {
@@ -812,7 +812,7 @@ public class truck_in_city_controller : MonoBehaviour
         buttonStyle.fontSize = scale_widht(55);
         if (menu2_3)
         {
-            whenCompleteText3 = "Loading...";
+            message_text = "Loading...";
             buttonStyle.normal.textColor = Color.red;
             buttonStyle.hover.textColor = Color.red;
         }
@@ -824,7 +824,7 @@ public class truck_in_city_controller : MonoBehaviour
         GUI.Box(new Rect(0,scale_widht(10), Screen.width, Screen.height), string.Empty, buttonStyle);
         GUI.Box(new Rect(0, scale_widht(10), Screen.width, Screen.height), string.Empty, buttonStyle);
         GUI.Box(new Rect(0, scale_widht(10), Screen.width, Screen.height), string.Empty, buttonStyle);
-        GUI.Box(new Rect(0,scale_widht(10), Screen.width, Screen.height),  whenCompleteText3, buttonStyle);
+        GUI.Box(new Rect(0,scale_widht(10), Screen.width, Screen.height),  message_text, buttonStyle);
         buttonStyle.fontSize = scale_widht(36);
         buttonStyle.normal.textColor = Color.white;
         buttonStyle.hover.textColor = Color.white;
@@ -1122,15 +1122,15 @@ public class truck_in_city_controller : MonoBehaviour
             }
             mini.GetComponent<SoundController>().engineNoThrottle = engineNoThrottle;
             mini.GetComponent<SoundController>().engineThrottle = engineThrottle;
-            GameObject the_000;
-            GameObject the00;
-            GameObject the0;
-            GameObject the01;
-            GameObject the_001 = mini.transform.FindChild("Wheels").gameObject;
-            the01 = the_001.transform.FindChild("WheelFL").gameObject;
-            the00 = the_001.transform.FindChild("WheelFR").gameObject;
-            the0 = the_001.transform.FindChild("WheelRR").gameObject;
-            the_000 = the_001.transform.FindChild("WheelRL").gameObject;
+            GameObject wheel_rear_left;
+            GameObject wheel_front_right;
+            GameObject wheel_rear_right;
+            GameObject wheel_front_left;
+            GameObject wheels = mini.transform.FindChild("Wheels").gameObject;
+            wheel_front_left = wheels.transform.FindChild("WheelFL").gameObject;
+            wheel_front_right = wheels.transform.FindChild("WheelFR").gameObject;
+            wheel_rear_right = wheels.transform.FindChild("WheelRR").gameObject;
+            wheel_rear_left = wheels.transform.FindChild("WheelRL").gameObject;
             if (rand == 1)
             {
                 instance = (GameObject)Instantiate(Resources.Load("SUV"));
@@ -1138,15 +1138,15 @@ public class truck_in_city_controller : MonoBehaviour
                
                 instance.transform.localScale = new Vector3(0.94f, 1,1);
                 instance.transform.localPosition = new Vector3(-0.03f, -1.063f, -0.732f);
-                the_001.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
-                the0.transform.localPosition = new Vector3(0.74f, -0.27f, -1.681f);
-                the_000.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.681f);
-                the01.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
-                the00.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
-                the0.transform.GetComponent<Wheel>().radius = 0.4f;
-                the_000.transform.GetComponent<Wheel>().radius = 0.4f;
-                the01.transform.GetComponent<Wheel>().radius = 0.4f;
-                the00.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheels.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                wheel_rear_right.transform.localPosition = new Vector3(0.74f, -0.27f, -1.681f);
+                wheel_rear_left.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.681f);
+                wheel_front_left.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
+                wheel_front_right.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
+                wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
                 instance.transform.localEulerAngles = new Vector3(0, 0,0);
 
             }
@@ -1156,15 +1156,15 @@ public class truck_in_city_controller : MonoBehaviour
                 instance.transform.localScale = new Vector3(0.88f, 0.85f, 0.85f);
                 instance.transform.parent = mini.transform;
                 instance.transform.localPosition = new Vector3(-0.025f, -0.873f, -0.482f);
-                the_001.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
-                the0.transform.localPosition = new Vector3(0.74f, -0.27f, -1.681f);
-                the_000.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.681f);
-                the01.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
-                the00.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
-                the0.transform.GetComponent<Wheel>().radius = 0.4f;
-                the_000.transform.GetComponent<Wheel>().radius = 0.4f;
-                the01.transform.GetComponent<Wheel>().radius = 0.4f;
-                the00.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheels.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                wheel_rear_right.transform.localPosition = new Vector3(0.74f, -0.27f, -1.681f);
+                wheel_rear_left.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.681f);
+                wheel_front_left.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
+                wheel_front_right.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
+                wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
                 instance.transform.localEulerAngles = new Vector3(0, 0, 0);
             }
             if (rand == 3)
@@ -1174,15 +1174,15 @@ public class truck_in_city_controller : MonoBehaviour
                 instance.transform.parent = mini.transform;              
                 instance.transform.localScale = new Vector3(0.76f, 0.94f, 0.83f);
                 instance.transform.localPosition = new Vector3(-0.09f, -0.963f, -0.482f);               
-                the_001.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
-                the0.transform.localPosition = new Vector3(0.73f, -0.27f, -1.761f);
-                the_000.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.751f);
-                the01.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
-                the00.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
-                the0.transform.GetComponent<Wheel>().radius = 0.4f;
-                the_000.transform.GetComponent<Wheel>().radius = 0.4f;
-                the01.transform.GetComponent<Wheel>().radius = 0.4f;
-                the00.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheels.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                wheel_rear_right.transform.localPosition = new Vector3(0.73f, -0.27f, -1.761f);
+                wheel_rear_left.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.751f);
+                wheel_front_left.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
+                wheel_front_right.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
+                wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
                 instance.transform.localEulerAngles = new Vector3(0, 0, 0);
             }
             if (rand == 4)
@@ -1191,15 +1191,15 @@ public class truck_in_city_controller : MonoBehaviour
                 instance.transform.parent = mini.transform;
                 instance.transform.localScale = new Vector3(0.95f, 0.88f, 0.92f);
                 instance.transform.localPosition = new Vector3(-0.098f, -0.873f, -1.202f);
-                the_001.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
-                the0.transform.localPosition = new Vector3(0.74f, -0.27f, -1.681f);
-                the_000.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.681f);
-                the01.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
-                the00.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
-                the0.transform.GetComponent<Wheel>().radius = 0.4f;
-                the_000.transform.GetComponent<Wheel>().radius = 0.4f;
-                the01.transform.GetComponent<Wheel>().radius = 0.4f;
-                the00.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheels.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                wheel_rear_right.transform.localPosition = new Vector3(0.74f, -0.27f, -1.681f);
+                wheel_rear_left.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.681f);
+                wheel_front_left.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
+                wheel_front_right.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
+                wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
                 instance.transform.localEulerAngles = new Vector3(0, 0, 0);
             }
             if (rand == 5)
@@ -1208,15 +1208,15 @@ public class truck_in_city_controller : MonoBehaviour
                 instance.transform.parent = mini.transform;        
                 instance.transform.localScale = new Vector3(0.88f, 0.88f, 0.88f);
                 instance.transform.localPosition = new Vector3(-1.788f, -0.873f, -0.359f);
-                the_001.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
-                the0.transform.localPosition = new Vector3(0.74f, -0.27f, -1.681f);
-                the_000.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.681f);
-                the01.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
-                the00.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
-                the0.transform.GetComponent<Wheel>().radius = 0.4f;
-                the_000.transform.GetComponent<Wheel>().radius = 0.4f;
-                the01.transform.GetComponent<Wheel>().radius = 0.4f;
-                the00.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheels.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                wheel_rear_right.transform.localPosition = new Vector3(0.74f, -0.27f, -1.681f);
+                wheel_rear_left.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.681f);
+                wheel_front_left.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
+                wheel_front_right.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
+                wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
                 instance.transform.localEulerAngles = new Vector3(0, 0, 0);
             }
             if (rand == 6)
@@ -1225,44 +1225,44 @@ public class truck_in_city_controller : MonoBehaviour
                 instance.transform.parent = mini.transform;
                 instance.transform.localScale = new Vector3(1f ,1f ,0.88f);
                 instance.transform.localPosition = new Vector3(-0.09f, -0.02f, -0.45f);
-                the_001.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
-                the0.transform.localPosition = new Vector3(0.74f, -0.27f, -1.681f);
-                the_000.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.681f);
-                the01.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
-                the00.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
-                the0.transform.GetComponent<Wheel>().radius = 0.4f;
-                the_000.transform.GetComponent<Wheel>().radius = 0.4f;
-                the01.transform.GetComponent<Wheel>().radius = 0.4f;
-                the00.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheels.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                wheel_rear_right.transform.localPosition = new Vector3(0.74f, -0.27f, -1.681f);
+                wheel_rear_left.transform.localPosition = new Vector3(-0.849f, -0.27f, -1.681f);
+                wheel_front_left.transform.localPosition = new Vector3(-0.85f, -0.27f, 1.135f);
+                wheel_front_right.transform.localPosition = new Vector3(0.7f, -0.27f, 1.141f);
+                wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
                 instance.transform.localEulerAngles = new Vector3(0, 0, 0);
             }
             if (rand == 7)
             {
                 instance = (GameObject)Instantiate(Resources.Load("Limo"));
-                GameObject the_host = mini.transform.FindChild("Collider").gameObject;
-                the_host.transform.localScale = new Vector3(1.25f, 1.15f, 2.07f);
+                GameObject collider = mini.transform.FindChild("Collider").gameObject;
+                collider.transform.localScale = new Vector3(1.25f, 1.15f, 2.07f);
                 instance.transform.parent = mini.transform;
                 instance.transform.localScale = new Vector3(1f, 1f, 0.97f);
                 instance.transform.localPosition = new Vector3(-0.18f, -1.03f, -0.44f);
                 instance.transform.localEulerAngles = new Vector3(0, 90,0);
-                the_001.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
-                the0.transform.localPosition = new Vector3(0.6f, -0.29f, -3.118f);
-                the_000.transform.localPosition = new Vector3(-0.939f, -0.29f, -3.123f);
-                the01.transform.localPosition = new Vector3(-0.916f, -0.308f, 2.585f);
-                the00.transform.localPosition = new Vector3(0.634f, -0.308f, 2.62f);
-                the0.transform.GetComponent<Wheel>().radius = 0.4f;
-                the_000.transform.GetComponent<Wheel>().radius = 0.4f;
-                the01.transform.GetComponent<Wheel>().radius = 0.4f;
-                the00.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheels.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                wheel_rear_right.transform.localPosition = new Vector3(0.6f, -0.29f, -3.118f);
+                wheel_rear_left.transform.localPosition = new Vector3(-0.939f, -0.29f, -3.123f);
+                wheel_front_left.transform.localPosition = new Vector3(-0.916f, -0.308f, 2.585f);
+                wheel_front_right.transform.localPosition = new Vector3(0.634f, -0.308f, 2.62f);
+                wheel_rear_right.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_rear_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_left.transform.GetComponent<Wheel>().radius = 0.4f;
+                wheel_front_right.transform.GetComponent<Wheel>().radius = 0.4f;
               
             }
             // The instance name has to be stored, because the next create_car call uses it to find
             // and destroy this body.
             name_of_new_body = instance.name;
-            the0.transform.GetComponent<Wheel>().rimRadius = 0.35f;
-            the_000.transform.GetComponent<Wheel>().rimRadius = 0.35f;
-            the01.transform.GetComponent<Wheel>().rimRadius = 0.35f;
-            the00.transform.GetComponent<Wheel>().rimRadius = 0.35f;
+            wheel_rear_right.transform.GetComponent<Wheel>().rimRadius = 0.35f;
+            wheel_rear_left.transform.GetComponent<Wheel>().rimRadius = 0.35f;
+            wheel_front_left.transform.GetComponent<Wheel>().rimRadius = 0.35f;
+            wheel_front_right.transform.GetComponent<Wheel>().rimRadius = 0.35f;
         }
         else
         {
