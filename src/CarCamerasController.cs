@@ -372,9 +372,9 @@ public class CarCamerasController : MonoBehaviour
 					// On page 1 the left tile (Parallel parking, secondScene) shows timeLeft2 and
 					// the middle tile (Reverse parking, unitycar222) shows timeLeft1; keep this
 					// pairing if the keys or tiles are reordered.
-					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height (80)),  "Your best:\n"+result2 + string.Empty, first_button);
-					GUI.Box (new Rect (Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result1 + string.Empty, first_button);
-					GUI.Box (new Rect (2*Screen.width/3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result3 + string.Empty, first_button);
+					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height (80)),  "Your best:\n"+result2, first_button);
+					GUI.Box (new Rect (Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result1, first_button);
+					GUI.Box (new Rect (2*Screen.width/3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result3, first_button);
 					free_mode2.fontSize = scale_widht (38);
 			}
 				else if (page_number == 2) {
@@ -410,9 +410,9 @@ public class CarCamerasController : MonoBehaviour
 					first_button.normal.textColor = Color.white;
 					first_button.hover.textColor = Color.green;
 					GUI.backgroundColor = Color.red;
-					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result4 + string.Empty, first_button);
-					GUI.Box (new Rect (Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result5 + string.Empty, first_button);
-					GUI.Box (new Rect (2*Screen.width/3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result6 + string.Empty, first_button);
+					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result4, first_button);
+					GUI.Box (new Rect (Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result5, first_button);
+					GUI.Box (new Rect (2*Screen.width/3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)),  "Your best:\n"+result6, first_button);
 				}
 				else if (page_number == 3) {
 
@@ -452,7 +452,7 @@ public class CarCamerasController : MonoBehaviour
 					first_button.normal.textColor = Color.white;
 					first_button.hover.textColor = Color.white;
 					GUI.backgroundColor = Color.red;
-					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height (80)), "Your best:\n"+result7 + string.Empty, first_button);
+					GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height (80)), "Your best:\n"+result7, first_button);
 					GUI.Box (new Rect (Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)), "Your best:\n-", first_button);
 					GUI.Box (new Rect (2 * Screen.width / 3 + scale_widht (5), Screen.height / 1.25f, Screen.width / 3 - scale_widht (10), scale_height (80)), "Your best:\n Always best!", first_button);
 					free_mode2.fontSize = scale_widht (38);

@@ -560,9 +560,9 @@ public bool check_reverse;
 			GUI.backgroundColor=Color.red;
 			// Page 1 deliberately shows timeLeft2 under the first level and timeLeft1 under the
 			// second.
-			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-scale_widht (10), scale_height (80)), "Your best:\n"+result2+string.Empty , backStyle);
-			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+result1+string.Empty, backStyle );
-			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10),scale_height (80)), "Your best:\n"+result3+string.Empty, backStyle );
+			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-scale_widht (10), scale_height (80)), "Your best:\n"+result2 , backStyle);
+			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+result1, backStyle );
+			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10),scale_height (80)), "Your best:\n"+result3, backStyle );
 
 			free_mode2.fontSize=scale_widht(38);
 		}
@@ -604,9 +604,9 @@ public bool check_reverse;
 			backStyle.normal.textColor=Color.white;
 			backStyle.hover.textColor=Color.white;
 			GUI.backgroundColor=Color.red;
-			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-scale_widht (10), scale_height (80)), "Your best:\n"+result4+string.Empty , backStyle);
-			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+result5+string.Empty, backStyle );
-			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10),scale_height (80)), "Your best:\n"+result6+string.Empty, backStyle );
+			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-scale_widht (10), scale_height (80)), "Your best:\n"+result4 , backStyle);
+			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+result5, backStyle );
+			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10),scale_height (80)), "Your best:\n"+result6, backStyle );
 		}
 
 		else if(page_number==3)
@@ -650,9 +650,9 @@ public bool check_reverse;
 			backStyle.hover.textColor=Color.white;
 		
 			GUI.backgroundColor=Color.red;
-			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-10, scale_height (80)), "Your best:\n"+result7+string.Empty , backStyle);
-			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+"-", backStyle );
-			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n"+"Always best!", backStyle );
+			GUI.Box(new Rect(0,Screen.height/1.25f, Screen.width/3-10, scale_height (80)), "Your best:\n"+result7 , backStyle);
+			GUI.Box(new Rect(Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\n-", backStyle );
+			GUI.Box(new Rect(2*Screen.width/3+scale_widht (5),Screen.height/1.25f, Screen.width/3-scale_widht(10), scale_height (80)), "Your best:\nAlways best!", backStyle );
 
 
 

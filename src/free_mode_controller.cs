@@ -435,7 +435,7 @@ public class free_mode_controller : MonoBehaviour {
 	
 	void show_menu_func()
 	{
-		string title="Replay";
+		string replay_text="Replay";
 		myButtonStyle = new GUIStyle(GUI.skin.button);
 		myButtonStyle.fontSize = scale_widht(20);
 		myButtonStyle.normal.textColor = Color.green;
@@ -664,9 +664,9 @@ public class free_mode_controller : MonoBehaviour {
 			GUI.backgroundColor=Color.red;
 			// The best-time boxes are not in key order: the first tile shows timeLeft2 and the
 			// second shows timeLeft1.
-			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result2+string.Empty, myButtonStyle);
-			GUI.Box(new Rect(Screen.width/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result1+string.Empty, myButtonStyle);
-			GUI.Box(new Rect(Screen.width*2/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result3+string.Empty, myButtonStyle);
+			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result2, myButtonStyle);
+			GUI.Box(new Rect(Screen.width/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result1, myButtonStyle);
+			GUI.Box(new Rect(Screen.width*2/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result3, myButtonStyle);
 			free_mode2.fontSize=scale_widht(38);
 		}
 		else if(page_number==2)
@@ -712,9 +712,9 @@ public class free_mode_controller : MonoBehaviour {
 			myButtonStyle.normal.textColor = Color.white;
 			myButtonStyle.hover.textColor = Color.white;
 			GUI.backgroundColor=Color.red;
-			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result4+string.Empty, myButtonStyle);
-			GUI.Box(new Rect(Screen.width/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result5+string.Empty, myButtonStyle);
-			GUI.Box(new Rect(Screen.width*2/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result6+string.Empty, myButtonStyle);
+			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result4, myButtonStyle);
+			GUI.Box(new Rect(Screen.width/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result5, myButtonStyle);
+			GUI.Box(new Rect(Screen.width*2/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result6, myButtonStyle);
 			
 			
 		}
@@ -768,7 +768,7 @@ public class free_mode_controller : MonoBehaviour {
 			myButtonStyle.normal.textColor = Color.white;
 			myButtonStyle.hover.textColor = Color.white;
 			GUI.backgroundColor=Color.red;
-			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result7+string.Empty, myButtonStyle);
+			GUI.Box(new Rect(0,Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n"+result7, myButtonStyle);
 			GUI.Box(new Rect(Screen.width/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\n-", myButtonStyle);
 			GUI.Box(new Rect(Screen.width*2/3+scale_widht(5),Screen.height/1.25f,Screen.width/3-scale_widht(10),scale_height(80)),"Your best:\nAlways best!", myButtonStyle);
 			free_mode2.fontSize=scale_widht(38);

@@ -320,8 +320,8 @@ public class seven : MonoBehaviour
 
             // Angle in degrees (0 to 180) between the car's forward direction and the direction to
             // target. 0 means the nose points straight at it. Used for the reverse-parking checks.
-            Vector3 v3 = (target.position - mc.transform.position);
-            angleBetween = Vector3.Angle(mc.transform.forward, v3);
+            Vector3 targetDir = target.position - mc.transform.position;
+            angleBetween = Vector3.Angle(mc.transform.forward, targetDir);
             Show_time();
             if (show_menu == false)
             {
@@ -613,9 +613,9 @@ public class seven : MonoBehaviour
             GUI.backgroundColor = Color.red;
             // The best-time labels are in a different order from the tiles: the first tile shows
             // timeLeft2 and the second shows timeLeft1.
-            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result2 + string.Empty, buttonStyle2);
-            GUI.Box(new Rect(Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result1 + string.Empty, buttonStyle2);
-            GUI.Box(new Rect(2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result3 + string.Empty, buttonStyle2);
+            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result2, buttonStyle2);
+            GUI.Box(new Rect(Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result1, buttonStyle2);
+            GUI.Box(new Rect(2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result3, buttonStyle2);
             free_mode2.fontSize = scale_widht(38);
 
         }
@@ -657,9 +657,9 @@ public class seven : MonoBehaviour
             buttonStyle2.normal.textColor = Color.white;
             buttonStyle2.hover.textColor = Color.white;
             GUI.backgroundColor = Color.red;
-            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result4 + string.Empty, buttonStyle2);
-            GUI.Box(new Rect(Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result5 + string.Empty, buttonStyle2);
-            GUI.Box(new Rect(2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result6 + string.Empty, buttonStyle2);
+            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result4, buttonStyle2);
+            GUI.Box(new Rect(Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result5, buttonStyle2);
+            GUI.Box(new Rect(2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result6, buttonStyle2);
         }
         else if (page_number == 3)
         {
@@ -706,7 +706,7 @@ public class seven : MonoBehaviour
             GUI.backgroundColor = Color.red;
             // This one width uses a raw 10 instead of scale_widht(10), so its gap does not scale
             // with the screen.
-            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height(80)), "Your best:\n" + result7 + string.Empty, buttonStyle2);
+            GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height(80)), "Your best:\n" + result7, buttonStyle2);
             GUI.Box(new Rect(Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n-", buttonStyle2);
             GUI.Box(new Rect(2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\nAlways best!", buttonStyle2);
             free_mode2.fontSize = scale_widht(38);

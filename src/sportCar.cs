@@ -704,11 +704,11 @@ public class sportCar : MonoBehaviour {
 			
 			// The first two best-time labels are swapped: the first column shows timeLeft2 and the
 			// second shows timeLeft1.
-			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" +result2+string.Empty, style);	
+			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" +result2, style);	
 			
-			GUI.Box (new Rect (Screen.width / 3 +scale_widht(5) , Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ result1+string.Empty, style);
+			GUI.Box (new Rect (Screen.width / 3 +scale_widht(5) , Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ result1, style);
 			
-			GUI.Box (new Rect (2 *Screen.width / 3 +  scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ result3+string.Empty, style);
+			GUI.Box (new Rect (2 *Screen.width / 3 +  scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ result3, style);
 			
 			free_mode2.fontSize = scale_widht(38);
 			
@@ -786,11 +786,11 @@ public class sportCar : MonoBehaviour {
 			
 			
 			
-			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" +result4+string.Empty, style);	
+			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" +result4, style);	
 			
-			GUI.Box (new Rect (Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result5+string.Empty, style);
+			GUI.Box (new Rect (Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n" + result5, style);
 			
-			GUI.Box (new Rect (2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ result6+string.Empty, style);
+			GUI.Box (new Rect (2 * Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n"+ result6, style);
 			
 		} else if (page_number == 3) {
 			
@@ -858,7 +858,7 @@ public class sportCar : MonoBehaviour {
 			
 			
 			
-			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height(80)), "Your best:\n" + result7+string.Empty, style);	
+			GUI.Box (new Rect (0, Screen.height / 1.25f, Screen.width / 3 - 10, scale_height(80)), "Your best:\n" + result7, style);	
 			
 			GUI.Box (new Rect (Screen.width / 3 + scale_widht(5), Screen.height / 1.25f, Screen.width / 3 - scale_widht(10), scale_height(80)), "Your best:\n-" , style);
 			

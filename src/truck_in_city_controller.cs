@@ -545,7 +545,7 @@ public class truck_in_city_controller : MonoBehaviour
         }
 
         GUIStyle myStyle;
-        string end_messgae = string.Empty;
+        string new_message_text = string.Empty;
         myStyle = new GUIStyle(GUI.skin.button);
         myStyle.fontSize = scale_widht(20);
         myStyle.normal.textColor = Color.green;
@@ -564,7 +564,7 @@ public class truck_in_city_controller : MonoBehaviour
             // stored best.
             if (PlayerPrefs.GetInt("timeLeft4") == 0)
             {
-                end_messgae = "You have done it in " + (Mathf.RoundToInt(GameTime - timeLeft)) + "s";
+                new_message_text = "You have done it in " + (Mathf.RoundToInt(GameTime - timeLeft)) + "s";
                 
                 result_final = Mathf.RoundToInt(GameTime - timeLeft);
                 update_result = true;
@@ -572,7 +572,7 @@ public class truck_in_city_controller : MonoBehaviour
             }
             else if (PlayerPrefs.GetInt("timeLeft4") > Mathf.RoundToInt(GameTime - timeLeft))
             {
-                end_messgae = "You have done it faster! \n Your new time is " + (Mathf.RoundToInt(GameTime - timeLeft)) + "s";
+                new_message_text = "You have done it faster! \n Your new time is " + (Mathf.RoundToInt(GameTime - timeLeft)) + "s";
              
                 update_result = true;
                 result_final = Mathf.RoundToInt(GameTime - timeLeft);
@@ -580,7 +580,7 @@ public class truck_in_city_controller : MonoBehaviour
             }
             else if (PlayerPrefs.GetInt("timeLeft4") <= Mathf.RoundToInt(GameTime - timeLeft))
             {
-                end_messgae = "You have done it in " + (Mathf.RoundToInt(GameTime - timeLeft)) + "s\n Your best result is  " + PlayerPrefs.GetInt("timeLeft4") + "s";
+                new_message_text = "You have done it in " + (Mathf.RoundToInt(GameTime - timeLeft)) + "s\n Your best result is  " + PlayerPrefs.GetInt("timeLeft4") + "s";
             }
         }
         // The panel height depends on the state. The win view is taller because it has three
@@ -618,13 +618,13 @@ public class truck_in_city_controller : MonoBehaviour
                 {
                     myStyle.normal.textColor = Color.red;
                     myStyle.hover.textColor = Color.red;
-                    end_messgae = "Car Damaged";
+                    new_message_text = "Car Damaged";
                 }
                 if (isTimeOver == true)
                 {
                     myStyle.normal.textColor = Color.red;
                     myStyle.hover.textColor = Color.red;
-                    end_messgae = "Time is Over";
+                    new_message_text = "Time is Over";
                 }
                
                 if (isWin == true)
@@ -634,9 +634,9 @@ public class truck_in_city_controller : MonoBehaviour
                 // When a scene load has started, "Loading..." takes the place of the result text.
                 if (load == true)
                 {
-                    end_messgae = "Loading...";
+                    new_message_text = "Loading...";
                 }
-                GUI.Box(new Rect(0,0, input_widht, input_height), end_messgae, myStyle);
+                GUI.Box(new Rect(0,0, input_widht, input_height), new_message_text, myStyle);
 
                 if (isWin != true)
                 {
