@@ -361,7 +361,7 @@ public class seven : MonoBehaviour
     }
     /// <summary>
     /// Start menu for this level: a title at the top, with Accept, Other Levels and Exit along the
-    /// bottom edge. posY divides by 1, so the group's bottom edge sits on the screen's bottom edge.
+    /// bottom edge. yMenu divides by 1, so the group's bottom edge sits on the screen's bottom edge.
     /// </summary>
     void Show_menu()
     {
@@ -374,31 +374,31 @@ public class seven : MonoBehaviour
         buttonStyle.hover.textColor = Color.green;
         buttonStyle.alignment = TextAnchor.UpperCenter;
           
-        int EDIT_WINDOW_WIDTH = scale_widht(600);
-        int EDIT_WINDOW_HEIGHT = scale_height(340);
-        float posX = (Screen.width - EDIT_WINDOW_WIDTH) / 2f;
-        float posY = (Screen.height - EDIT_WINDOW_HEIGHT) / 1;
+        int menuWidth = scale_widht(600);
+        int menuHeight = scale_height(340);
+        float xMenu = (Screen.width - menuWidth) / 2f;
+        float yMenu = (Screen.height - menuHeight) / 1;
         string accept_text = string.Empty;
         string task_text = string.Empty;
         string level_name = string.Empty;
         accept_text = "Accept challenge!";
         task_text = "Drive&Park";
         level_name = "Reverse parking";
-        GUI.BeginGroup(new Rect(posX, 0, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT));
+        GUI.BeginGroup(new Rect(xMenu, 0, menuWidth, menuHeight));
         buttonStyle.fontSize = scale_widht(36);
-        GUI.Box(new Rect(0, scale_height(5), EDIT_WINDOW_WIDTH, scale_height(50)), string.Empty, buttonStyle);
+        GUI.Box(new Rect(0, scale_height(5), menuWidth, scale_height(50)), string.Empty, buttonStyle);
           
-        GUI.Box(new Rect(0, scale_height(5), EDIT_WINDOW_WIDTH, scale_height(50)), string.Empty, buttonStyle);
-        GUI.Box(new Rect(0, scale_height(5), EDIT_WINDOW_WIDTH, scale_height(50)), task_text, buttonStyle);
+        GUI.Box(new Rect(0, scale_height(5), menuWidth, scale_height(50)), string.Empty, buttonStyle);
+        GUI.Box(new Rect(0, scale_height(5), menuWidth, scale_height(50)), task_text, buttonStyle);
         buttonStyle.normal.textColor = Color.green;
         buttonStyle.hover.textColor = Color.green;
         buttonStyle.fontSize = scale_widht(55);
         GUI.EndGroup();
         // Each button is drawn after a Box with the same rect and style, which paints a second
         // layer behind the clickable button.
-        GUI.BeginGroup(new Rect(posX, posY, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT));
-        GUI.Box(new Rect(scale_widht(10), scale_height(80), EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), accept_text, buttonStyle);
-        if (GUI.Button(new Rect(scale_widht(10), scale_height(80), EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), accept_text, buttonStyle))
+        GUI.BeginGroup(new Rect(xMenu, yMenu, menuWidth, menuHeight));
+        GUI.Box(new Rect(scale_widht(10), scale_height(80), menuWidth - scale_widht(20), scale_height(80)), accept_text, buttonStyle);
+        if (GUI.Button(new Rect(scale_widht(10), scale_height(80), menuWidth - scale_widht(20), scale_height(80)), accept_text, buttonStyle))
         {
             // inicialize also sets menu_level to 2. Setting it first means the level is already in
             // the driving state before the reset runs.
@@ -408,8 +408,8 @@ public class seven : MonoBehaviour
 
         buttonStyle.normal.textColor = Color.white;
         buttonStyle.hover.textColor = Color.white;
-        GUI.Box(new Rect(scale_widht(10), scale_height(170), EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), string.Empty, buttonStyle);
-        if (GUI.Button(new Rect(scale_widht(10), scale_height(170), EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), "Other Levels", buttonStyle))
+        GUI.Box(new Rect(scale_widht(10), scale_height(170), menuWidth - scale_widht(20), scale_height(80)), string.Empty, buttonStyle);
+        if (GUI.Button(new Rect(scale_widht(10), scale_height(170), menuWidth - scale_widht(20), scale_height(80)), "Other Levels", buttonStyle))
         {
             ApplicationModel.menu_level = 4;
             // A best time waiting to be saved is written before leaving, because show_main_menu
@@ -420,8 +420,8 @@ public class seven : MonoBehaviour
                 update_result = false;
             }
         }
-        GUI.Box(new Rect(scale_widht(10), scale_height(260), EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), "Exit", buttonStyle);
-        if (GUI.Button(new Rect(scale_widht(10), scale_height(260), EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), "Exit", buttonStyle))
+        GUI.Box(new Rect(scale_widht(10), scale_height(260), menuWidth - scale_widht(20), scale_height(80)), "Exit", buttonStyle);
+        if (GUI.Button(new Rect(scale_widht(10), scale_height(260), menuWidth - scale_widht(20), scale_height(80)), "Exit", buttonStyle))
         {
             if (update_result)
             {
@@ -855,10 +855,10 @@ public class seven : MonoBehaviour
         buttonStyle.fontSize = scale_widht(36);
         Font myFont = (Font)Resources.Load("Fonts/comic", typeof(Font));
         buttonStyle.font = myFont;
-        int EDIT_WINDOW_WIDTH = scale_widht(420);
-        float posX = (Screen.width - EDIT_WINDOW_WIDTH) / 2f;
-        int EDIT_WINDOW_HEIGHT = scale_height(50);
-        float posY = 0;
+        int labelWidth = scale_widht(420);
+        float xLabel = (Screen.width - labelWidth) / 2f;
+        int scoreHeigth = scale_height(50);
+        float yScore = 0;
         buttonStyle = new GUIStyle(GUI.skin.button);
         buttonStyle.fontSize = scale_widht(20);
         buttonStyle.normal.textColor = Color.green;
@@ -884,9 +884,9 @@ public class seven : MonoBehaviour
             {
 
                 buttonStyle.fontSize = scale_widht(35);
-                EDIT_WINDOW_WIDTH = scale_widht(540);
-                posX = (Screen.width - EDIT_WINDOW_WIDTH) / 2f;
-                posY = (Screen.height - EDIT_WINDOW_HEIGHT) / 3f;
+                labelWidth = scale_widht(540);
+                xLabel = (Screen.width - labelWidth) / 2f;
+                yScore = (Screen.height - scoreHeigth) / 3f;
                 if (MessTime <= 1)
                 {
                     MessTime = 0;
@@ -898,21 +898,21 @@ public class seven : MonoBehaviour
         buttonStyle.alignment = TextAnchor.UpperCenter;
         if (isImortantMessage == false)
         {
-            GUI.Box(new Rect(posX, posY, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT), string.Empty, buttonStyle);
+            GUI.Box(new Rect(xLabel, yScore, labelWidth, scoreHeigth), string.Empty, buttonStyle);
         }
-        GUI.Box(new Rect(posX, posY, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT), message, buttonStyle);
+        GUI.Box(new Rect(xLabel, yScore, labelWidth, scoreHeigth), message, buttonStyle);
 
         buttonStyle.normal.textColor = Color.red;
         buttonStyle.hover.textColor = Color.red;
 
 
         buttonStyle.fontSize = scale_widht(30);
-        posX = (Screen.width - EDIT_WINDOW_WIDTH) / 2f;
-        EDIT_WINDOW_WIDTH = scale_widht(200);
-        posX = (Screen.width - EDIT_WINDOW_WIDTH) / 2f;
-        GUI.Box(new Rect(scale_widht(90), scale_height(5), EDIT_WINDOW_WIDTH, scale_height(50)), string.Empty, buttonStyle);
+        xLabel = (Screen.width - labelWidth) / 2f;
+        labelWidth = scale_widht(200);
+        xLabel = (Screen.width - labelWidth) / 2f;
+        GUI.Box(new Rect(scale_widht(90), scale_height(5), labelWidth, scale_height(50)), string.Empty, buttonStyle);
         // Mathf.RoundToInt rounds halves to even, so 10.5 shows as 10 and 11.5 shows as 12.
-        GUI.Box(new Rect(scale_widht(90), scale_height(5), EDIT_WINDOW_WIDTH, scale_height(50)), "Left:" +
+        GUI.Box(new Rect(scale_widht(90), scale_height(5), labelWidth, scale_height(50)), "Left:" +
         Mathf.RoundToInt(timeLeft) + " s", buttonStyle);
         // Any frame with 10 < timeLeft < 11 starts the warning again, so it stays up for about 3 s
         // after the 10 s mark.
@@ -955,8 +955,8 @@ public class seven : MonoBehaviour
         buttonStyle.alignment = TextAnchor.UpperCenter;
 
        
-        int EDIT_WINDOW_WIDTH = scale_widht(500);
-        int EDIT_WINDOW_HEIGHT = scale_height(420);
+        int resultWidth = scale_widht(500);
+        int resultHeight = scale_height(420);
         int add_y = scale_height(40);
         if (five)
         {
@@ -996,25 +996,25 @@ public class seven : MonoBehaviour
         // fit. The pause panel is 330.
         if (ApplicationModel.menu_level != 2)
         {
-            EDIT_WINDOW_WIDTH = scale_widht(500);
-            EDIT_WINDOW_HEIGHT = scale_height(320);
+            resultWidth = scale_widht(500);
+            resultHeight = scale_height(320);
             if (isWin)
             {
-                EDIT_WINDOW_WIDTH = scale_widht(500);
-                EDIT_WINDOW_HEIGHT = scale_height(430);
+                resultWidth = scale_widht(500);
+                resultHeight = scale_height(430);
             }
         }
         else
         {
-            EDIT_WINDOW_WIDTH = scale_widht(500);
-            EDIT_WINDOW_HEIGHT = scale_height(330);
+            resultWidth = scale_widht(500);
+            resultHeight = scale_height(330);
         }
-        float posX = (Screen.width - EDIT_WINDOW_WIDTH) / 2f;
-        float posY = (Screen.height - EDIT_WINDOW_HEIGHT) / 2f;
-        GUI.BeginGroup(new Rect(posX, posY, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT));
-        GUI.Box(new Rect(0, 0, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT), string.Empty, buttonStyle);
-        GUI.Box(new Rect(0, 0, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT), string.Empty, buttonStyle);
-        GUI.Box(new Rect(0, 0, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT), string.Empty, buttonStyle);
+        float xResult = (Screen.width - resultWidth) / 2f;
+        float yResult = (Screen.height - resultHeight) / 2f;
+        GUI.BeginGroup(new Rect(xResult, yResult, resultWidth, resultHeight));
+        GUI.Box(new Rect(0, 0, resultWidth, resultHeight), string.Empty, buttonStyle);
+        GUI.Box(new Rect(0, 0, resultWidth, resultHeight), string.Empty, buttonStyle);
+        GUI.Box(new Rect(0, 0, resultWidth, resultHeight), string.Empty, buttonStyle);
         buttonStyle.fontSize = scale_widht(60);
         if (ApplicationModel.menu_level != 2)
         {
@@ -1041,13 +1041,13 @@ public class seven : MonoBehaviour
             {
                 new_message_text = "Loading...";
             }
-            GUI.Box(new Rect(0, 0, EDIT_WINDOW_WIDTH, EDIT_WINDOW_HEIGHT), new_message_text, buttonStyle);
+            GUI.Box(new Rect(0, 0, resultWidth, resultHeight), new_message_text, buttonStyle);
             if (isWin == false)
             {
                 buttonStyle.fontSize = scale_widht(60);
                 buttonStyle.normal.textColor = Color.green;
                 buttonStyle.hover.textColor = Color.white;
-                if (GUI.Button(new Rect(scale_widht(10), scale_height(70) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(90)), replay_text, buttonStyle))
+                if (GUI.Button(new Rect(scale_widht(10), scale_height(70) + add_y, resultWidth - scale_widht(20), scale_height(90)), replay_text, buttonStyle))
                 {
                     AudioListener.volume = 1;
                     AudioListener.pause = false;
@@ -1058,7 +1058,7 @@ public class seven : MonoBehaviour
                 buttonStyle.fontSize = scale_widht(50);
                 buttonStyle.normal.textColor = Color.white;
                 buttonStyle.hover.textColor = Color.white;
-                if (GUI.Button(new Rect(scale_widht(10), scale_height(180) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), other_levels_text, buttonStyle))
+                if (GUI.Button(new Rect(scale_widht(10), scale_height(180) + add_y, resultWidth - scale_widht(20), scale_height(80)), other_levels_text, buttonStyle))
                 {
                     appodeal_show.hide_banner = true;
                     ApplicationModel.menu_level = 4;
@@ -1083,7 +1083,7 @@ public class seven : MonoBehaviour
                 buttonStyle.fontSize = scale_widht(50);
                 // Next Level loads free_mode with free_or_not 2, the same as the picker's NOT
                 // Parking tile.
-                if (GUI.Button(new Rect(scale_widht(10), scale_height(70) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), "Next Level", buttonStyle))
+                if (GUI.Button(new Rect(scale_widht(10), scale_height(70) + add_y, resultWidth - scale_widht(20), scale_height(80)), "Next Level", buttonStyle))
                 {
                     ApplicationModel.menu_level = 4;
                         appodeal_show.hide_banner = true;
@@ -1100,7 +1100,7 @@ public class seven : MonoBehaviour
 
                 }
                 buttonStyle.normal.textColor = Color.white;
-                if (GUI.Button(new Rect(scale_widht(10), scale_height(170) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), replay_text, buttonStyle))
+                if (GUI.Button(new Rect(scale_widht(10), scale_height(170) + add_y, resultWidth - scale_widht(20), scale_height(80)), replay_text, buttonStyle))
                 {
                     appodeal_show.hide_banner = true;
                     AudioListener.volume = 1;
@@ -1110,7 +1110,7 @@ public class seven : MonoBehaviour
 
                 }
 
-                if (GUI.Button(new Rect(scale_widht(10), scale_height(270) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(80)), "Other levels", buttonStyle))
+                if (GUI.Button(new Rect(scale_widht(10), scale_height(270) + add_y, resultWidth - scale_widht(20), scale_height(80)), "Other levels", buttonStyle))
                 {appodeal_show.hide_banner = true;
                     // Time is unfrozen here because the win path set Time.timeScale to 0 and the
                     // picker scene loads rely on 1.
@@ -1130,7 +1130,7 @@ public class seven : MonoBehaviour
         else
         {
             buttonStyle.fontSize = scale_widht(65);
-            if (GUI.Button(new Rect(scale_widht(10), 0 + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(90)), resume_text, buttonStyle))
+            if (GUI.Button(new Rect(scale_widht(10), 0 + add_y, resultWidth - scale_widht(20), scale_height(90)), resume_text, buttonStyle))
             {
 
                 AudioListener.volume = 1;
@@ -1144,7 +1144,7 @@ public class seven : MonoBehaviour
             buttonStyle.fontSize = scale_widht(50);
             buttonStyle.normal.textColor = Color.white;
             buttonStyle.hover.textColor = Color.white;
-            if (GUI.Button(new Rect(scale_widht(10), scale_height(110) + add_y, EDIT_WINDOW_WIDTH - scale_widht(20), scale_height(70)), other_levels_text, buttonStyle))
+            if (GUI.Button(new Rect(scale_widht(10), scale_height(110) + add_y, resultWidth - scale_widht(20), scale_height(70)), other_levels_text, buttonStyle))
             {
                 appodeal_show.hide_banner = true;
                 Time.timeScale = 1;
@@ -1158,7 +1158,7 @@ public class seven : MonoBehaviour
 
             }
             // Exit is narrower than the other buttons: 110 units are cut from each side.
-            if (GUI.Button(new Rect(scale_widht(10) + scale_widht(110), scale_height(200) + add_y, EDIT_WINDOW_WIDTH - scale_widht(220), scale_height(70)), exit_text, buttonStyle))
+            if (GUI.Button(new Rect(scale_widht(10) + scale_widht(110), scale_height(200) + add_y, resultWidth - scale_widht(220), scale_height(70)), exit_text, buttonStyle))
             {appodeal_show.hide_banner = true;
                 if (update_result)
                 {

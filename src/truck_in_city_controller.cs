@@ -355,34 +355,34 @@ public class truck_in_city_controller : MonoBehaviour
         buttonStyle.normal.textColor = Color.green;
         buttonStyle.hover.textColor = Color.green;
         buttonStyle.alignment = TextAnchor.UpperCenter;
-        int input_widht = scale_widht(600);
-        int input_height = scale_height(340);
+        int menuWidth = scale_widht(600);
+        int menuHeight = scale_height(340);
         // Centres the group horizontally. With a 1366 px wide screen, width = 600 and X = 383.
-        float screenPosX = (Screen.width - input_widht) / 2f;
-        float screenPosY = Screen.height - input_height;
+        float screenPosX = (Screen.width - menuWidth) / 2f;
+        float screenPosY = Screen.height - menuHeight;
         string accept_text = "Accept challenge!";
         string task_text = "City Truck parking in 2 minutes";
-        GUI.BeginGroup(new Rect(screenPosX, 0, input_widht, input_height));
+        GUI.BeginGroup(new Rect(screenPosX, 0, menuWidth, menuHeight));
         buttonStyle.fontSize = scale_widht(36);
-        GUI.Box(new Rect(0, scale_height(5), input_widht, scale_height(60)), string.Empty, buttonStyle);
-        GUI.Box(new Rect(0, scale_height(5), input_widht, scale_height(60)), string.Empty, buttonStyle);
-        GUI.Box(new Rect(0, scale_height(5), input_widht, scale_height(60)), task_text, buttonStyle);
+        GUI.Box(new Rect(0, scale_height(5), menuWidth, scale_height(60)), string.Empty, buttonStyle);
+        GUI.Box(new Rect(0, scale_height(5), menuWidth, scale_height(60)), string.Empty, buttonStyle);
+        GUI.Box(new Rect(0, scale_height(5), menuWidth, scale_height(60)), task_text, buttonStyle);
         buttonStyle.normal.textColor = Color.green;
         buttonStyle.hover.textColor = Color.green;
         buttonStyle.fontSize = scale_widht(55);
         GUI.EndGroup();
 
-        GUI.BeginGroup(new Rect(screenPosX, screenPosY, input_widht, input_height));
-        GUI.Box(new Rect(scale_widht(10), scale_height(80), input_widht - scale_widht(20), scale_height(80)), accept_text, buttonStyle);
-        if (GUI.Button(new Rect(scale_widht(10), scale_height(80), input_widht - scale_widht(20), scale_height(80)), accept_text, buttonStyle))
+        GUI.BeginGroup(new Rect(screenPosX, screenPosY, menuWidth, menuHeight));
+        GUI.Box(new Rect(scale_widht(10), scale_height(80), menuWidth - scale_widht(20), scale_height(80)), accept_text, buttonStyle);
+        if (GUI.Button(new Rect(scale_widht(10), scale_height(80), menuWidth - scale_widht(20), scale_height(80)), accept_text, buttonStyle))
         {
             ApplicationModel.menu_level = 2;
             inicialize();
         }
         buttonStyle.normal.textColor = Color.white;
         buttonStyle.hover.textColor = Color.white;
-        GUI.Box(new Rect(scale_widht(10), scale_height(170), input_widht - scale_widht(20), scale_height(80)), string.Empty, buttonStyle);
-        if (GUI.Button(new Rect(scale_widht(10), scale_height(170), input_widht - scale_widht(20), scale_height(80)), "Other Levels", buttonStyle))
+        GUI.Box(new Rect(scale_widht(10), scale_height(170), menuWidth - scale_widht(20), scale_height(80)), string.Empty, buttonStyle);
+        if (GUI.Button(new Rect(scale_widht(10), scale_height(170), menuWidth - scale_widht(20), scale_height(80)), "Other Levels", buttonStyle))
         {
             ApplicationModel.menu_level = 4;
             // Saves a pending best time before leaving the level, so it is kept across scenes.
@@ -392,8 +392,8 @@ public class truck_in_city_controller : MonoBehaviour
                 update_result = false;
             }
         }
-        GUI.Box(new Rect(scale_widht(10), scale_height(260), input_widht - scale_widht(20), scale_height(80)), "Exit", buttonStyle);
-        if (GUI.Button(new Rect(scale_widht(10), scale_height(260), input_widht - scale_widht(20), scale_height(80)), "Exit", buttonStyle))
+        GUI.Box(new Rect(scale_widht(10), scale_height(260), menuWidth - scale_widht(20), scale_height(80)), "Exit", buttonStyle);
+        if (GUI.Button(new Rect(scale_widht(10), scale_height(260), menuWidth - scale_widht(20), scale_height(80)), "Exit", buttonStyle))
         {
             if (update_result == true)
             {
@@ -416,7 +416,7 @@ public class truck_in_city_controller : MonoBehaviour
         buttonStyle.font = font;
         int labelWidth = scale_widht(420);
         float xLabel = (Screen.width - labelWidth)/2f;
-        int input_height = scale_height(50);
+        int scoreHeigth = scale_height(50);
         float yScore = 0;
         buttonStyle = new GUIStyle(GUI.skin.button);
         buttonStyle.fontSize = scale_widht(20);
@@ -444,7 +444,7 @@ public class truck_in_city_controller : MonoBehaviour
                 buttonStyle.fontSize = scale_widht(35);
                 labelWidth = scale_widht(540);
                 xLabel = (Screen.width - labelWidth) / 2f;
-                yScore = (Screen.height - input_height)/3f;
+                yScore = (Screen.height - scoreHeigth)/3f;
                 // The large banner hides one second early. Once MessTime reaches 1 it closes and
                 // the text is marked as already shown.
                 if (MessTime <= 1)
@@ -458,9 +458,9 @@ public class truck_in_city_controller : MonoBehaviour
         buttonStyle.alignment = TextAnchor.UpperCenter;
         if (isImortantMessage == false)
         {
-            GUI.Box(new Rect(xLabel, yScore, labelWidth, input_height), string.Empty, buttonStyle);
+            GUI.Box(new Rect(xLabel, yScore, labelWidth, scoreHeigth), string.Empty, buttonStyle);
         }
-        GUI.Box(new Rect(xLabel, yScore, labelWidth, input_height), (message), buttonStyle);
+        GUI.Box(new Rect(xLabel, yScore, labelWidth, scoreHeigth), (message), buttonStyle);
    
         buttonStyle.normal.textColor = Color.red;
         buttonStyle.hover.textColor = Color.red;
@@ -551,8 +551,8 @@ public class truck_in_city_controller : MonoBehaviour
         myStyle.normal.textColor = Color.green;
         myStyle.hover.textColor = Color.green;
         myStyle.alignment = TextAnchor.UpperCenter;
-        int input_widht = scale_widht(500);
-        int input_height = scale_height(420);
+        int resultWidth = scale_widht(500);
+        int resultHeight = scale_height(420);
         int add_y = scale_height(40);
         message = "Park between Yellow and RED car";
         if (isWin == true)
@@ -587,29 +587,29 @@ public class truck_in_city_controller : MonoBehaviour
         // buttons.
         if (ApplicationModel.menu_level != 2)
         {
-           input_widht = scale_widht(500);
-            input_height = scale_height(320);
+           resultWidth = scale_widht(500);
+            resultHeight = scale_height(320);
            
                 if (isWin)
                 {
-                    input_widht = scale_widht(500);
-                    input_height = scale_height(430);
+                    resultWidth = scale_widht(500);
+                    resultHeight = scale_height(430);
                 }
             
         }
         else
         {
-            input_widht = scale_widht(500);
-            input_height = scale_height(330);
+            resultWidth = scale_widht(500);
+            resultHeight = scale_height(330);
         }
        
             // Centres the panel. On a 1366x730 screen, a 500x320 panel sits at (433, 205).
-            float screenPosX = (Screen.width - input_widht)/2f;
-            float screenPosY = (Screen.height - input_height)/2f;
-            GUI.BeginGroup(new Rect(screenPosX,screenPosY ,input_widht, input_height));
-            GUI.Box(new Rect(0,0, input_widht, input_height), string.Empty, myStyle);
-            GUI.Box(new Rect(0,0, input_widht, input_height), string.Empty, myStyle);
-            GUI.Box(new Rect(0,0, input_widht, input_height), string.Empty, myStyle);
+            float screenPosX = (Screen.width - resultWidth)/2f;
+            float screenPosY = (Screen.height - resultHeight)/2f;
+            GUI.BeginGroup(new Rect(screenPosX,screenPosY ,resultWidth, resultHeight));
+            GUI.Box(new Rect(0,0, resultWidth, resultHeight), string.Empty, myStyle);
+            GUI.Box(new Rect(0,0, resultWidth, resultHeight), string.Empty, myStyle);
+            GUI.Box(new Rect(0,0, resultWidth, resultHeight), string.Empty, myStyle);
 
             myStyle.fontSize = scale_widht(60);
             if (ApplicationModel.menu_level != 2)
@@ -636,14 +636,14 @@ public class truck_in_city_controller : MonoBehaviour
                 {
                     new_message_text = "Loading...";
                 }
-                GUI.Box(new Rect(0,0, input_widht, input_height), new_message_text, myStyle);
+                GUI.Box(new Rect(0,0, resultWidth, resultHeight), new_message_text, myStyle);
 
                 if (isWin != true)
                 {
                     myStyle.fontSize = scale_widht(60);
                     myStyle.normal.textColor = Color.green;
                     myStyle.hover.textColor = Color.white;
-                    if (GUI.Button(new Rect(scale_widht(10),scale_height(70)+add_y,input_widht-scale_widht(20),scale_height(90)),("Replay"), myStyle))
+                    if (GUI.Button(new Rect(scale_widht(10),scale_height(70)+add_y,resultWidth-scale_widht(20),scale_height(90)),("Replay"), myStyle))
                     {
                         AudioListener.volume = 1;
                         AudioListener.pause = false;
@@ -653,7 +653,7 @@ public class truck_in_city_controller : MonoBehaviour
                     myStyle.fontSize = scale_widht(50);
                     myStyle.normal.textColor = Color.white;
                     myStyle.hover.textColor = Color.white;
-                    if (GUI.Button(new Rect(scale_widht(10),scale_height(180)+add_y,input_widht-scale_widht(20), scale_height(80)), "Other Levels", myStyle))
+                    if (GUI.Button(new Rect(scale_widht(10),scale_height(180)+add_y,resultWidth-scale_widht(20), scale_height(80)), "Other Levels", myStyle))
                     {
                         appodeal_show.hide_banner = true;
                         Time.timeScale = 1;
@@ -671,7 +671,7 @@ public class truck_in_city_controller : MonoBehaviour
                     myStyle.hover.textColor = Color.white;
                     myStyle.alignment = TextAnchor.MiddleCenter;
                     myStyle.fontSize = scale_widht(50);
-                    if (GUI.Button(new Rect(scale_widht(10),scale_height(70)+add_y,input_widht-scale_widht(20), scale_height(80)), "Next Level", myStyle))
+                    if (GUI.Button(new Rect(scale_widht(10),scale_height(70)+add_y,resultWidth-scale_widht(20), scale_height(80)), "Next Level", myStyle))
                     {
                         if (update_result == true)
                         {
@@ -691,7 +691,7 @@ public class truck_in_city_controller : MonoBehaviour
                         Application.LoadLevel("5");
                     }
                     myStyle.normal.textColor = Color.white;
-                    if (GUI.Button(new Rect(scale_widht(10),scale_height(170)+add_y,input_widht-scale_widht(20), scale_height(80)), "Replay", myStyle))
+                    if (GUI.Button(new Rect(scale_widht(10),scale_height(170)+add_y,resultWidth-scale_widht(20), scale_height(80)), "Replay", myStyle))
                     {
                         appodeal_show.hide_banner = true;
                         AudioListener.volume = 1;
@@ -699,7 +699,7 @@ public class truck_in_city_controller : MonoBehaviour
                         inicialize();
                         
                     }
-                    if (GUI.Button(new Rect(scale_widht(10),scale_height(270)+add_y,input_widht-scale_widht(20), scale_height(80)), "Other levels", myStyle))
+                    if (GUI.Button(new Rect(scale_widht(10),scale_height(270)+add_y,resultWidth-scale_widht(20), scale_height(80)), "Other levels", myStyle))
                     {
                         Time.timeScale = 1;
                         appodeal_show.hide_banner = true;
@@ -715,7 +715,7 @@ public class truck_in_city_controller : MonoBehaviour
             else
             {
                 myStyle.fontSize = scale_widht(65);
-                if (GUI.Button(new Rect(scale_widht(10),0+add_y,input_widht-scale_widht(20),scale_height(90)), "Resume", myStyle))
+                if (GUI.Button(new Rect(scale_widht(10),0+add_y,resultWidth-scale_widht(20),scale_height(90)), "Resume", myStyle))
                 {
                     AudioListener.volume = 1;
                     AudioListener.pause = false;
@@ -726,7 +726,7 @@ public class truck_in_city_controller : MonoBehaviour
                 myStyle.fontSize = scale_widht(50);
                 myStyle.normal.textColor = Color.white;
                 myStyle.hover.textColor = Color.white;
-                if (GUI.Button(new Rect(scale_widht(10),scale_height(110)+add_y,input_widht-scale_widht(20), scale_height(70)), "Other Levels", myStyle))
+                if (GUI.Button(new Rect(scale_widht(10),scale_height(110)+add_y,resultWidth-scale_widht(20), scale_height(70)), "Other Levels", myStyle))
                 {
                     Time.timeScale = 1;
                     appodeal_show.hide_banner = true;
@@ -739,7 +739,7 @@ public class truck_in_city_controller : MonoBehaviour
                     }
                 }
                 
-                if (GUI.Button(new Rect(scale_widht(10)+scale_widht(110),scale_height(200)+add_y,input_widht-scale_widht(220), scale_height(70)), "Exit", myStyle))
+                if (GUI.Button(new Rect(scale_widht(10)+scale_widht(110),scale_height(200)+add_y,resultWidth-scale_widht(220), scale_height(70)), "Exit", myStyle))
                 {
                     appodeal_show.hide_banner = true;
                     if (update_result == true)
