@@ -374,7 +374,7 @@ public class free_mode_controller : MonoBehaviour {
 		// another car.
 		car.transform.GetComponent<CarDynamics>().SetController("external");
 		car.transform.FindChild("DashBoard").gameObject.SetActive(false);
-		car.transform.GetComponent<Rigidbody> ().velocity = new Vector3(0.000f, 0.000f, 0.000f);
+		car.transform.GetComponent<Rigidbody> ().velocity = Vector3.zero;
 		
 		// Unity expects a single active AudioListener, so the listener is turned off on every
 		// vehicle that is not driven.
